@@ -1,0 +1,24 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class JaneNote : MonoBehaviour
+{
+	public JaneNote()
+	{
+	}
+
+	/// <summary>
+	/// Writes the note into this object's TextMesh at Start, with manual line breaks.
+	/// </summary>
+	public virtual void Start()
+	{
+		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		textMesh.text = "She is here, I know it.\nThoses voices in the night\nI can almost moke out what\nthey are saying - \n'Peek a Boo'\n'PEEK A BOO'\n- Jane";
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class spiritlookat2d : MonoBehaviour
+{
+	public Transform player;
+
+	/// <summary>
+	/// The script runs only while its renderer is visible to a camera.
+	/// </summary>
+	public virtual void OnBecameVisible()
+	{
+		base.enabled = true;
+	}
+
+	public virtual void OnBecameInvisible()
+	{
+		base.enabled = false;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// The player's x is passed as the y target.
+		base.transform.LookAt(new Vector3(player.position.x, player.position.x, player.position.z));
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class tyrantani : MonoBehaviour
+{
+	public tyrantani()
+	{
+	}
+
+	/// <summary>
+	/// Needs an Animation component with an "idle" clip; the clip stops the others and loops.
+	/// </summary>
+	public virtual void Start()
+	{
+		((Component)this).animation.Play("idle", UnityEngine.PlayMode.StopAll);
+		((Component)this).animation.wrapMode = UnityEngine.WrapMode.Loop;
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}
