@@ -65,7 +65,7 @@ public class chapter2checkscript : MonoBehaviour {
 	/// Fades in and clears every flag, totalend included, then returns to the menus and reloads the
 	/// current scene. The statics must be zeroed before LoadLevel because they survive it.
 	/// </summary>
-	void Resetload()
+	public void Resetload()
 	{
 		Camera.main.SendMessage("fadeIn"); 
 		chapter2start.firstrun = 0;//reset the gameworld

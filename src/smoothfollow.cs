@@ -106,7 +106,7 @@ public class smoothfollow : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (followplayer.dead == 0)
+		if (chapter2followplayer.dead == 0)
 		{
 			if (MenuQuality.qualitylow != 1 && MenuQuality.qualitylow != 3)
 			{

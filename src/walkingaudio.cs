@@ -45,7 +45,7 @@ public class Walkingaudio : MonoBehaviour
 
 		  // Steps play and the timer a advances only while simplelook.speed is exactly 0.05 and
 		  // the player is not dead.
-		  if (simplelook.speed == 0.05f && followplayer.dead == 0)
+		  if (simplelook.speed == 0.05f && chapter2followplayer.dead == 0)
 		  {
 			if (wood == 0 || wood == 2)
 			{
