@@ -365,6 +365,7 @@ public class PlayerCar_Script : MonoBehaviour
 		// wheels at 100 and 120 rpm and a ratio of 2, that gives 110 * 2 = 220. This throws if
 		// GearRatio is empty or CurrentGear is outside its range.
 		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[CurrentGear];
+		ShiftGears();
 		
 		if (FrontLeftWheel.rpm > 322 || FrontRightWheel.rpm > 322 || BackLeftWheel.rpm > 322 || BackRightWheel.rpm > 322)
 		{

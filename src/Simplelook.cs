@@ -193,15 +193,15 @@ public class simplelook : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetInt("looks") == 3)
 		{
-			sensel = 1f;
+			sensel = 0.85f;
 		}
 		else if (PlayerPrefs.GetInt("looks") == 4)
 		{
-			sensel = 1.5f;
+			sensel = 1f;
 		}
 		else if (PlayerPrefs.GetInt("looks") == 5)
 		{
-			sensel = 2f;
+			sensel = 1.1f;
 		}
 		else
 		{

@@ -8,7 +8,7 @@ public AsyncOperation async2;
 public int t;
 
 public TextMesh textload;
-public int prog;
+public float prog;
 public AudioSource audio1;
 public GameObject mainload;
 
@@ -43,12 +43,11 @@ public GameObject mainload;
 AudioListener.volume=1f;
 // Music fades in by 0.01 per frame and fades out by 0.02 per frame past 90 percent.
 if(prog<99){    if(audio1.volume<1)  audio1.volume=audio1.volume+0.01f;}
- // Counts about 27 percent per second, so around 4 seconds to 100; the int cast drops fractions
- // each frame.
- prog=(int)(prog+Time.deltaTime*27);
+ // Counts about 27 percent per second, so around 4 seconds to 100.
+ prog=prog+Time.deltaTime*27;
  if(prog>90) audio1.volume=audio1.volume-0.02f;
  if(prog>100) prog=100;
- textload.text=string.Empty+prog+"%";
+ textload.text=string.Empty+(int)prog+"%";
  
  // The loading screen is removed once the async load is nearly complete.
  if(async.progress>0.99f)  Destroy(mainload.gameObject);

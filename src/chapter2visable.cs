@@ -40,7 +40,7 @@ public class chapter2visable : MonoBehaviour
             }
 
             AT++;
-            if (AT == 5300)
+            if (AT >= 5300)
             {
                 light.enabled = false;
                 AT = 0;

@@ -52,7 +52,7 @@ ZX.b = blue;
 		GUI.color = WE;
 		
 GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode.StretchToFill, true, 0);
-	if(GUI.color.a<0){fadetoblack=0;b=0;}	
+	if(GUI.color.a<0){fadetoblack=0;b=0;finishfade=1;}	
 }
 
 if(fadetoblack == 2){
@@ -127,7 +127,7 @@ acb.a = alpha;
 		GUI.color = acb;
 
 GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode.StretchToFill, true, 0);
-	if(GUI.color.a < 0){down = 0;fadetoblack= 0;b=0;}
+	if(GUI.color.a < 0){down = 0;fadetoblack= 0;b=0;finishfade=1;}
 }
 
 }

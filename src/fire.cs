@@ -366,7 +366,7 @@ if(touchCount == 1){
  }
  }
 
-if(simplelook.inputx0 > swidth/6 && simplelook.inputy0 < sheight/6*5){
+if(simplelook.inputx0 > swidth/6 && simplelook.inputy0 > sheight/6*5){
 menugo = 1;
 print("hhhhh");
 }
@@ -394,9 +394,9 @@ onegood =0;
 
 if(twogood == 1 || onegood == 1)
 if(swipe == 1){
-nofire = 0;
-}else{
 nofire = 1;
+}else{
+nofire = 0;
 }
 }
 }
@@ -425,9 +425,9 @@ click = 1;
 
 
 
-// This branch only fires when something outside sets click to 2. Setting timer to 33 forces the
-// reset below on the same frame.
-if(click == 2){
+// The click that a tap sets takes the shot. Setting timer to 33 forces the reset below on the same
+// frame.
+if(click == 1){
 if(screenhit == 1)
 if(CharacterMotor.bt >149){
 

@@ -223,7 +223,7 @@ public class touch : MonoBehaviour {
   		if (hit.collider.name == "paper8") {
   			audio2.Play();
   			 score++;
-  			int tempVar57 = (-10);
+  			int tempVar57 = (-100);
   			Vector3 tempVar58 = hit.transform.position;
   			float tempVar59;
   			Vector3 tempVar60;
