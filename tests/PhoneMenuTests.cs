@@ -180,6 +180,37 @@ public class PhoneMenuTests : Scene
         Assert.Empty(Host.errors);
     }
 
+    // A running recording also stops on a stop request, on death and at the chapter's end.
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void RecordingStopsOnRequestDeathOrEnd(int cause)
+    {
+        Open();
+        Tap("cam");
+        Tap("yes");
+        if (cause == 0) m.stopcube.position = Vector3.up;
+        if (cause == 1) chapter2pulse.dead = 1;
+        if (cause == 2) chapter2checkscript.totalend = 1;
+        Host.Frame();
+        Assert.Equal(0f, m.reccube.position.y + m.stopcube.position.y);
+        Assert.False(rec.renderer.enabled);
+        Host.Frame();
+        Assert.False(screenrec.activeSelf);
+        chapter2pulse.dead = chapter2checkscript.totalend = 0;
+    }
+
+    [Fact]
+    public void SavingOnTheBoatStoresTheDockPoint()
+    {
+        Open();
+        m.boat.active = true;
+        Tap("save");
+        Tap("yes");
+        Assert.Equal(new Vector3(1042.444f, 8.1197f, -18.46f), new Vector3(PlayerPrefs.GetFloat("PlayerX"), PlayerPrefs.GetFloat("PlayerY"), PlayerPrefs.GetFloat("PlayerZ")));
+    }
+
     void Build()
     {
         var main = Make("Main Camera");
