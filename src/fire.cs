@@ -625,8 +625,7 @@ hand.localEulerAngles = handAngles;
 
 // The cocked gun returns a little each frame. Low quality uses bigger steps, probably to match a
 // lower frame rate.
-if(guncock.localPosition.y > 0)
-if(bullet > 0){
+if(guncock.localPosition.y > 0 && bullet > 0){
 Vector3 cockPosition = guncock.localPosition;
 Vector3 handAngles = hand.localEulerAngles;
 if(MenuQuality.qualitylow == 0){
