@@ -187,4 +187,49 @@ public class GunTests : Scene
         Assert.True(boat.velocity.z > 0);
         Assert.Empty(Host.errors);
     }
+
+    [Fact]
+    public void RainFollowsPlaceAndQualityGunFollowsHandsLaserDrawn()
+    {
+        Build();
+        var hands = Make("handstemp", new Vector3(2, 0, 0));
+        hands.transform.rotation = Quaternion.Euler(0, 30, 0);
+        var follow = Make<Chapter2gunfollow>("gunmodel");
+        follow.handstemp = hands.transform;
+        follow.speed = 0.05f;
+        follow.speedM = 0.4f;
+        var aim = Make<chapter2gunlookat>("gunaim");
+        aim.gameObject.AddComponent<chapter2resetscript>();
+        aim.target = Make("aimtarget", new Vector3(10, 0, 0)).transform;
+        aim.targetmirror = Make("aimmirror", new Vector3(10, 0, 5)).transform;
+        aim.speed = 1;
+        var laser = gun.playercamera.gameObject.AddComponent<laserpointer>();
+        laser.lazersight = gun.transform;
+        laser.hit = gun.gunrange;
+        Host.Frames(2);
+        Assert.True(gun.skyrain.enableEmission && gun.rain.enableEmission && gun.leaves.enableEmission && gun.rainsparksgun.emit && gun.rainsparksdrip.emit);
+        Assert.False(gun.rainsparkstorch.emit);
+        Assert.Contains((gun.transform.position, gun.gunrange.position, new Color(1, 0, 0, 1), new Color(1, 0, 0, 0)), GL.lines);
+
+        CharacterMotor.outside = 0; // indoors
+        Host.Frame();
+        Assert.False(gun.skyrain.enableEmission || gun.rain.enableEmission || gun.leaves.enableEmission || gun.rainsparksgun.emit || gun.rainsparksdrip.emit);
+        Assert.True(gun.rainsparkstorch.emit);
+        MenuQuality.qualitylow = 1;
+        Host.Frame();
+        Assert.False(gun.rainsparkstorch.emit);
+        Assert.Equal(3, MenuQuality.qualitylow);
+
+        Host.Frames(40);
+        Assert.InRange(Vector3.Distance(hands.transform.position, follow.transform.position), 0f, 0.1f);
+        Assert.Equal(30f, follow.transform.eulerAngles.y, 2);
+        Assert.Equal(90f, aim.transform.eulerAngles.y, 2);
+        Host.Frames(16); // resetscript holds the aim from its frame 60 to 100
+        aim.target.position = new Vector3(0, 0, -10);
+        Host.Frames(39);
+        Assert.Equal(90f, aim.transform.eulerAngles.y, 2);
+        Host.Frames(20);
+        Assert.Equal(180f, aim.transform.eulerAngles.y, 2);
+        Assert.Empty(Host.errors);
+    }
 }
