@@ -1,21 +1,20 @@
 using UnityEngine;
 using Xunit;
+using C = chapter2checkscript;
 
 // J12: story flags (chapter2checkscript).
 public class StoryFlagTests : Scene
 {
     static void Raise()
     {
-        chapter2checkscript.musicstart = chapter2checkscript.stalker = chapter2checkscript.moverocks = chapter2checkscript.firelit = 1;
-        chapter2checkscript.end = chapter2checkscript.zombiekill = chapter2checkscript.starttextgo = chapter2checkscript.indi = 1;
-        chapter2checkscript.totalend = fire.rockhit1 = fire.rockhit2 = fire.rockhit3 = 1;
-        chapter2checkscript.musiclevel = 2;
+        C.musicstart = C.stalker = C.moverocks = C.firelit = C.end = C.zombiekill = C.starttextgo = C.indi = 1;
+        C.totalend = fire.rockhit1 = fire.rockhit2 = fire.rockhit3 = 1;
+        C.musiclevel = 2;
         chapter2start.firstrun = 2; chapter2start.startmenulive = 1; chapter2boatlock.start = 1; menuphonescript.menu = 1;
     }
 
-    static int Flags() => chapter2checkscript.musicstart + chapter2checkscript.stalker + chapter2checkscript.moverocks + chapter2checkscript.firelit
-        + chapter2checkscript.end + chapter2checkscript.zombiekill + chapter2checkscript.starttextgo + chapter2checkscript.indi
-        + fire.rockhit1 + fire.rockhit2 + fire.rockhit3 + chapter2checkscript.musiclevel - 1;
+    static int Flags() => C.musicstart + C.stalker + C.moverocks + C.firelit + C.end + C.zombiekill + C.starttextgo + C.indi
+        + fire.rockhit1 + fire.rockhit2 + fire.rockhit3 + C.musiclevel - 1;
 
     [Fact]
     public void StartResetAndResetloadClearTheFlags()
@@ -32,7 +31,7 @@ public class StoryFlagTests : Scene
         check.objectivetext = Make<TextMesh>("Objective");
         Raise();
         Host.Frame();
-        Assert.Equal(0, Flags() + chapter2checkscript.totalend);
+        Assert.Equal(0, Flags() + C.totalend);
         Assert.StartsWith("Search the local fishing cabins\nand locate Dr Everett.", check.objectivetext.text);
         Assert.Same(slides, check.chapter2slidec);
         Assert.Equal(Color.blue, check.preBcolor1);
@@ -41,14 +40,14 @@ public class StoryFlagTests : Scene
         check.SendMessage("Reset");
         Assert.Equal(0, Flags());
         Assert.Equal(0, chapter2start.firstrun + chapter2boatlock.start);
-        Assert.Equal(1, chapter2checkscript.totalend);
+        Assert.Equal(1, C.totalend);
 
         Host.Frames(200); // the opening fade-in ends and switches off
         Assert.False(fade.enabled);
         Raise();
         check.Resetload();
         Assert.Equal(0, Flags());
-        Assert.Equal(0, chapter2checkscript.totalend + chapter2start.firstrun + chapter2boatlock.start + chapter2start.startmenulive + menuphonescript.menu);
+        Assert.Equal(0, C.totalend + chapter2start.firstrun + chapter2boatlock.start + chapter2start.startmenulive + menuphonescript.menu);
         Assert.True(fade.enabled);
         Assert.Equal(0, built);
         Host.Frame();
