@@ -4,6 +4,7 @@ using Xunit;
 // J14: the car (chapter2interaction, PlayerCar_Script, chapter2speed).
 public class CarTests : Scene
 {
+    // Ratios (the scene's are unknown) that shift up and down below the 322 rpm brake.
     static readonly float[] ratios = { 12, 6, 3 };
     PlayerCar_Script car;
     GameObject player, playerCam, maincam, box, hud, river;
