@@ -87,7 +87,8 @@ namespace UnityEngine
         public static readonly List<string> openedURLs = new List<string>();
         public static int loadedLevel { get; internal set; }
         public static int targetFrameRate { get; set; }
-        public static string persistentDataPath => Path.Combine(Path.GetTempPath(), "unity-standin");
+        /// <summary>Beside the program that hosts the scripts, so each program keeps its own saved prefs.</summary>
+        public static string persistentDataPath => Path.Combine(AppContext.BaseDirectory, "persistent");
         public static void LoadLevel(int index) => Host.Load("#" + index, false);
         public static void LoadLevel(string name) => Host.Load(name, false);
         public static AsyncOperation LoadLevelAdditiveAsync(string name) => Host.Load(name, true);
