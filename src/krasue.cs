@@ -39,7 +39,7 @@ public class krasue : MonoBehaviour {
 	public virtual void Update () {
 		
 		// The kill trigger falling below height 50 starts the same fade-out death as five hits.
-		if(killtrigger.position.y>=50){} else {
+		if(killtrigger.position.y>=50||die>1){} else {
 		die=2;
 		}
 		
