@@ -13,15 +13,15 @@ public class GhostTests : Scene
         return g;
     }
 
-    [Fact]
-    public void GhostsCloseInOnTheirSidesBackOffInLightAndDieWithTheFire()
+    Transform player;
+
+    chapter2followplayer[] Pack(Vector3 at)
     {
         MenuQuality.qualitylow = 0;
         menuphonescript.menu = 1;
-        PlayerCar_Script.caron = 0;
         chapter2checkscript.firelit = 0;
         chapter2pulse.pulse = 0;
-        var player = Make("APlayer", new Vector3(0, 90, 400)).transform; // on the lighthouse path
+        player = Make("APlayer", at).transform;
         var ghosts = new chapter2followplayer[4];
         for (int i = 0; i < 4; i++)
         {
@@ -33,6 +33,14 @@ public class GhostTests : Scene
             f.follower = g.transform;
             f.someParticleEmitter = g.AddComponent<ParticleEmitter>();
         }
+        return ghosts;
+    }
+
+    [Fact]
+    public void GhostsCloseInOnTheirSidesBackOffInLightAndDieWithTheFire()
+    {
+        PlayerCar_Script.caron = 0;
+        var ghosts = Pack(new Vector3(0, 90, 400)); // on the lighthouse path
         Host.Frames(2);
         // Only the ghost whose turn came first (TT 1) has stepped; a step lands in the next physics step.
         for (int i = 0; i < 4; i++) Assert.Equal(i == 1, ghosts[i].transform.position.z < 420);
@@ -61,6 +69,21 @@ public class GhostTests : Scene
         Assert.All(ghosts, g => Assert.True(g != null && g.audio1 == null));
         Host.Frames(2);
         Assert.All(ghosts, g => Assert.True(g == null));
+    }
+
+    // Off the lighthouse path (z over 430) they back off for 40 frames, then hold; in the car they neither close in nor raise the pulse.
+    [Theory]
+    [InlineData(440, 0)]
+    [InlineData(415, 1)]
+    public void PackHuntsOnlyOnThePathAndNotInTheCar(float z, int car)
+    {
+        PlayerCar_Script.caron = car;
+        var ghosts = Pack(new Vector3(0, 90, z));
+        Host.Frames(45);
+        var at = System.Array.ConvertAll(ghosts, g => g.transform.position);
+        Host.Frames(20);
+        Assert.Equal(at, System.Array.ConvertAll(ghosts, g => g.transform.position));
+        Assert.Equal(0, chapter2pulse.pulse);
     }
 
     [Fact]

@@ -77,9 +77,7 @@ public class HunterTests : Scene
 
         // A fast hit from anything but the car's bumper leaves it standing.
         PlayerCar_Script.speed = 20;
-        var other = Make("Box094", new Vector3(0, 0, 0));
-        other.AddComponent<BoxCollider>();
-        other.transform.position = u.transform.position;
+        Make("Box094", u.transform.position).AddComponent<BoxCollider>();
         Host.Frame();
         Assert.Equal(0, u.dead);
 
@@ -98,10 +96,10 @@ public class HunterTests : Scene
 
     // Only the car's bumper (Box095) faster than 10 kills; shots count only where x is 926..957 and z > 466.
     [Theory]
-    [InlineData(10f, 940, 0, 1)]
-    [InlineData(10.5f, 940, 1, 1)]
+    [InlineData(10f, 940, 0, 5)]
+    [InlineData(10.5f, 940, 1, 5)]
     [InlineData(0f, 900, 0, 0)]
-    public void CarHitsAndCountedShots(float speed, float x, int carKills, int shotsKill)
+    public void CarHitsAndCountedShots(float speed, float x, int carKills, int counted)
     {
         Player(new Vector3(x, 0, 560));
         var u = Zombie(new Vector3(x, 0, 500));
@@ -110,9 +108,8 @@ public class HunterTests : Scene
         Make("Box095", u.transform.position).AddComponent<BoxCollider>();
         Host.Frame();
         Assert.Equal(carKills, u.dead);
-        u.dead = 0;
         for (int i = 0; i < 5; i++) u.Zombiehit();
-        Assert.Equal(shotsKill, u.dead);
+        Assert.Equal(counted, u.damage);
     }
 
     krasue Head(float killY)

@@ -47,13 +47,13 @@ public class ScareTests : Scene
         Assert.NotEqual(arm, a.rightarm.localRotation);
         Assert.True(a.goodhead.activeSelf && !a.evilhead.activeSelf && !a.scream.isPlaying);
 
-        for (int i = 0; i < 30; i++) // she stays close
+        for (int i = 0; i < 30; i++) // the player stays close
         {
             body.transform.position = new Vector3(0, 0, 4);
             Host.Frame();
             if (i == 0) Assert.True(a.evilhead.activeSelf && !a.goodhead.activeSelf && a.scream.isPlaying);
         }
-        Assert.Equal(1, chapter2pulse.pulse); // one scream while she stays close
+        Assert.Equal(1, chapter2pulse.pulse); // one scream per approach
         Assert.Equal(2, chapter2soundcycle.shock);
         Assert.True(blur.enabled && blur.blurAmount == 0.9f && body.velocity.magnitude > 20); // pushed
         Assert.Equal(1, anim.GetFloat("scare"));
