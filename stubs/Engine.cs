@@ -21,7 +21,7 @@ namespace UnityEngine
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public enum KeyCode { None, Space, UpArrow, DownArrow, LeftArrow, RightArrow, A, C, D, S, V, W }
+    public enum KeyCode { None, C, V }
     public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
 
@@ -31,7 +31,6 @@ namespace UnityEngine
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -61,11 +60,7 @@ namespace UnityEngine
         public static void PressKey(KeyCode key) => PressKey(Name(key));
         public static void ReleaseKey(string name) => held.Remove(name);
 
-        static string Name(KeyCode key) => key switch
-        {
-            KeyCode.UpArrow => "up", KeyCode.DownArrow => "down", KeyCode.LeftArrow => "left", KeyCode.RightArrow => "right",
-            _ => key.ToString().ToLowerInvariant()
-        };
+        static string Name(KeyCode key) => key.ToString().ToLowerInvariant();
         internal static void EndFrame() { current = new Touch[0]; down.Clear(); Array.Clear(mouseDown); }
         internal static void Reset() { EndFrame(); held.Clear(); mousePosition = Vector3.zero; deviceOrientation = DeviceOrientation.Unknown; }
     }
@@ -125,7 +120,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => values[key] = value;
         public static void SetFloat(string key, float value) => values[key] = value;
-        public static void SetString(string key, string value) => values[key] = value;
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();
     }
@@ -162,7 +156,6 @@ namespace UnityEngine
     {
         public Font font;
         public bool wordWrap;
-        public int fontSize;
     }
 
     public class GUISkin : Object

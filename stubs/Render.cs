@@ -71,7 +71,6 @@ namespace UnityEngine
             }
             set { mat = value; ownsMaterial = true; }
         }
-        public Material sharedMaterial { get => mat; set { mat = value; ownsMaterial = false; } }
 
         internal override void AfterClone() { ownsMaterial = false; }
     }
@@ -81,7 +80,6 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] points = new Vector3[2];
-        public int positionCount => points.Length;
         public void SetPosition(int index, Vector3 position) => points[index] = position;
         public Vector3 GetPosition(int index) => points[index];
         internal override void AfterClone() { base.AfterClone(); points = (Vector3[])points.Clone(); }
@@ -236,10 +234,6 @@ namespace UnityEngine
     public class TerrainData : Object
     {
         float[,] heights = new float[33, 33];
-        /// <summary>Setting it makes a new flat square heightmap of that many samples a side.</summary>
-        public int heightmapResolution { get => heights.GetLength(0); set => heights = new float[value, value]; }
-        public int heightmapWidth => heights.GetLength(1);
-        public int heightmapHeight => heights.GetLength(0);
 
         /// <summary>Heights indexed [y, x], as stored.</summary>
         public float[,] GetHeights(int xBase, int yBase, int width, int height)
