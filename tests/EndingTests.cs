@@ -97,4 +97,18 @@ public class EndingTests : Scene
         Assert.Equal(1, built);
         Assert.Empty(Host.errors);
     }
+
+    // A taken page sinks to y -100, out of the click ray's 10-unit reach: a second click from above
+    // where it lay counts nothing.
+    [Fact]
+    public void ATakenPageSinksOutOfTheClickRay()
+    {
+        var cam = Make<Camera>("PlayerCam");
+        cam.tag = "MainCamera";
+        cam.transform.rotation = Quaternion.Euler(90, 0, 0);
+        Make<touch>("Spellbook").audio2 = Make<AudioSource>("PickUp");
+        Button("paper8", new Vector3(0, -2, 0));
+        for (int i = 0; i < 2; i++) { Input.Click(new Vector2(512, 384)); Host.Frame(); }
+        Assert.Equal(1, touch.score);
+    }
 }
