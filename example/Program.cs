@@ -43,7 +43,7 @@ static class Program
 
         var menucam = Make("MenuCamera", new Vector3(1000, 50, 0)).AddComponent<Camera>();
         var startButton = Button("Start", new Vector3(1000, 51, 10));
-        var continueButton = Button("Continue", new Vector3(1000, 50, 10));
+        Button("Continue", new Vector3(1000, 50, 10));
         var fxButton = Button("FX", new Vector3(1000, 49, 10));
         Button("Help", new Vector3(1002, 50, 10));
 
@@ -100,6 +100,6 @@ static class Program
         Console.WriteLine("after the Start delay: player at " + player.transform.position + ", player active " + player.activeSelf +
             ", car active " + car.activeSelf + ", boat active " + boat.activeSelf + ", menu there " + (title != null) +
             ", main camera on " + maincam.camera.enabled + ", fade alpha " + fade.CurrentAlpha.ToString("0.00") + " (fading in)");
-        Console.WriteLine("continue button untouched: " + continueButton.name + ", script errors: " + Host.errors.Count);
+        Console.WriteLine("script errors: " + Host.errors.Count);
     }
 }
