@@ -143,7 +143,8 @@ public class GhostTests : Scene
         Host.Frames(40);
         Assert.Equal(spot, girl.transform.position);
         player.transform.position = Vector3.zero;
-        Host.Frames(30);
+        // The place is picked at random and skipped when within 5 units of her, so allow a few tries.
+        for (int i = 0; i < 150 && Vector3.Distance(spot, girl.transform.position) < 5; i++) Host.Frame();
         Assert.True(Vector3.Distance(spot, girl.transform.position) >= 5);
         Assert.InRange(girl.transform.position.magnitude, 0, 36);
 

@@ -26,8 +26,12 @@ public class SurfaceTests : Scene
         edge.shader = Shader.Find("Hidden/EdgeDetect");
         var od = cam.gameObject.AddComponent<ShowOverdraw>();
         cam.gameObject.AddComponent<ShowOverdrawToggle>();
-        Host.Frames(10);
-        Assert.InRange(ghost.renderer.material.GetTextureOffset("_noise").x, 0.001f, 0.2f);
+        Host.Frames(9);
+        float x = ghost.x;
+        Host.Frame();
+        // The offset takes the random x of the frame before.
+        Assert.InRange(x, 0f, 0.2f);
+        Assert.Equal(x, ghost.renderer.material.GetTextureOffset("_noise").x);
         Assert.Equal(2f, ghost.y, 3);
         Color wind = Shader.GetGlobalColor("_Wind");
         Assert.True(wind.r > 0 && wind.a == 0.5f);
