@@ -370,6 +370,7 @@ if(simplelook.inputx0 > swidth/6 && simplelook.inputy0 > sheight/6*5){
 menugo = 1;
 print("hhhhh");
 }
+else menugo = 0;
 
 // A finger that has lifted inside the shot zone fires only if it did not swipe. A swipe sets
 // nofire to 1.

@@ -89,8 +89,8 @@ public class krasue : MonoBehaviour {
 		}
 		
 		
-		// The chase only runs while the player is outside and not in the car.
-		if(CharacterMotor.outside == 0 || PlayerCar_Script.caron == 1)
+		// The chase only runs while the player is outside and not in the car, and the head is not dying.
+		if(CharacterMotor.outside == 0 || PlayerCar_Script.caron == 1 || die > 1)
 		{
 			
 			}else {

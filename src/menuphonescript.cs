@@ -80,7 +80,8 @@ public class menuphonescript : MonoBehaviour
 		{
 			// reccube's height is the recording flag: 0 means not recording, 1 means recording.
 			// The temporary clip is deleted only when nothing is recording. Recording is then
-			// forced off, the "rec" indicator hidden and the menu tint reset.
+			// forced off, the "rec" indicator hidden and the menu tint reset; recoff switches
+			// screenrec off on the next Update.
 			if ( reccube.position.y == 0 && System.IO.File.Exists ( Application.persistentDataPath + "/tempFile.mp4" ) )
 				System.IO.File.Delete ( Application.persistentDataPath + "/tempFile.mp4");
 			
@@ -90,6 +91,7 @@ public class menuphonescript : MonoBehaviour
 			rec = GameObject.Find ( "rec");
 			if ( rec != null  )
 				rec.GetComponent<MeshRenderer>().enabled = false;
+			recoff = 1;
 			Clear ();
 		}
 	}
@@ -285,9 +287,13 @@ public class menuphonescript : MonoBehaviour
 		girl.transform.position = girlPos;
 		
 		// GetFloat returns 0 for a missing key, so a PlayerX of 0 is taken as no save and the
-		// level is reloaded. The positions above have already been applied by then.
+		// level is reloaded with "load" cleared, so the new scene does not call Load again. The
+		// positions above have already been applied by then.
 		if ( PlayerPrefs.GetFloat("PlayerX") == 0)
+		{
+			PlayerPrefs.SetInt("load", 0);
 			Application.LoadLevel ( Application.loadedLevel);
+		}
 		print ("load phonemenu");		
 	}
 

@@ -100,6 +100,15 @@ public class GunTests : Scene
         Assert.Equal(1, Count("sparks"));
 
         fire.menuon = 0;
+        Hold(1, Finger(0, 400, 600, TouchPhase.Began)); // a look drag that ends in the top band
+        Hold(2, Finger(0, 500, 720, TouchPhase.Moved, 50, 60));
+        Hold(1, Finger(0, 500, 720, TouchPhase.Ended));
+        Host.Frames(2);
+        Tap(512, 384);
+        Host.Frames(10);
+        Assert.Equal(0, fire.menuon);
+        Assert.Equal(2, Count("sparks"));
+
         fire.bullet = 0;
         Tap(512, 384);
         Host.Frames(2);
@@ -109,7 +118,7 @@ public class GunTests : Scene
         Assert.Equal("12", gun.bullettext.text);
         Assert.Equal(0, Count("bullet")); // the first bullet and shell expired, the reload fired none
         Assert.Equal(0, Count("shell"));
-        Assert.Equal(1, Count("sparks"));
+        Assert.Equal(2, Count("sparks"));
         Assert.Empty(Host.errors);
     }
 

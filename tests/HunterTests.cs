@@ -156,9 +156,13 @@ public class HunterTests : Scene
         Assert.True(k.ax.animation["Hit"].weight > 0 && k.shiver.pitch == 2);
         Host.Frames(40);
         Assert.Equal(0, k.die);
+        player.transform.position = k.transform.position + new Vector3(0, -1, 6);
+        Host.Frames(2);
+        float alpha = k.krasueobject.renderer.material.color.a;
         k.Zombiehit();
         Host.Frames(10);
         Assert.InRange(k.shiver.volume, 0.7f, 0.9f);
+        Assert.Equal(alpha - 0.1f, k.krasueobject.renderer.material.color.a, 2); // fades 0.01 a frame
         Host.Frames(40);
         Assert.Equal(1, Count("RedBlood(Clone)"));
         Assert.False(k.gameObject.activeSelf);

@@ -49,6 +49,13 @@ public class PhoneMenuTests : Scene
         Assert.True(m.cammenu.gameObject.activeSelf);
         Assert.False(cam1.activeSelf);
         Assert.Equal(0, menuphonescript.menu);
+        Tap("Load"); // no save yet: the new scene reloads once more, then stays
+        Tap("yes");
+        Host.Frames(10);
+        Assert.Equal(2, builds);
+        Assert.Equal(0, PlayerPrefs.GetInt("load"));
+        fire.menuon = 1;
+        Host.Frame();
         m.aplayer.position = new Vector3(7, 2, 9);
         m.jeep.position = new Vector3(30, 1, 4);
         m.girl.position = new Vector3(1, 0, 1);
@@ -65,7 +72,7 @@ public class PhoneMenuTests : Scene
         Tap("Load");
         Assert.Equal("Load - Confirm", m.statustext.text);
         Tap("yes");
-        Assert.Equal(1, builds);
+        Assert.Equal(3, builds);
         Assert.Equal(1, PlayerPrefs.GetInt("load"));
         Host.Frame();
         Assert.Equal(new Vector3(7, 2.01f, 9), m.aplayer.position);
@@ -79,7 +86,7 @@ public class PhoneMenuTests : Scene
         Tap("return");
         Assert.Equal("Restart - Confirm", m.statustext.text);
         Tap("yes");
-        Assert.Equal(2, builds);
+        Assert.Equal(4, builds);
         Assert.Equal(0, PlayerPrefs.GetInt("load"));
         Assert.Equal(0, chapter2checkscript.stalker + chapter2checkscript.firelit + chapter2checkscript.end);
         Host.Frames(5);
@@ -161,6 +168,8 @@ public class PhoneMenuTests : Scene
         m.OnApplicationPause(true);
         Assert.Equal(0f, m.reccube.position.y);
         Assert.False(rec.renderer.enabled);
+        Host.Frame();
+        Assert.False(screenrec.activeSelf);
 
         Tap("pinp");
         var mirror = GameObject.Find("Mirror(Clone)").transform;
