@@ -35,6 +35,9 @@ static class Program
         Host.Frame();
     }
 
+    // Which way the overlay went between two readings of FadeInOut's alpha.
+    static string Way(float before, float after) => after > before ? "fading out" : after < before ? "fading in" : "still";
+
     static void Main()
     {
         Screen.width = 1024;
@@ -49,7 +52,7 @@ static class Program
 
         var maincam = Make("Main Camera", Vector3.zero);
         maincam.tag = "MainCamera";
-        maincam.AddComponent<Camera>().enabled = false;
+        maincam.AddComponent<Camera>();
         var fade = maincam.AddComponent<FadeInOut>();
         fade.fadeOutTexture = new Texture2D(1, 1);
 
@@ -91,15 +94,17 @@ static class Program
         Console.WriteLine("after 30 frames: field of view " + maincam.camera.fieldOfView + ", audio volume " + AudioListener.volume.ToString("0.00") +
             ", fade alpha " + fade.CurrentAlpha.ToString("0.00") + ", music on " + mainsound.activeSelf);
 
+        float alpha = fade.CurrentAlpha;
         Click(menucam, startButton);
         Host.Frames(50);
-        Console.WriteLine("clicked Start, 50 frames on: fade alpha " + fade.CurrentAlpha.ToString("0.00") + " (fading out), audio volume " +
+        Console.WriteLine("clicked Start, 50 frames on: fade alpha " + fade.CurrentAlpha.ToString("0.00") + " (" + Way(alpha, fade.CurrentAlpha) + "), audio volume " +
             AudioListener.volume.ToString("0.00") + ", player active " + player.activeSelf + ", menu there " + (title != null));
 
+        alpha = fade.CurrentAlpha;
         Host.Frames(51);
         Console.WriteLine("after the Start delay: player at " + player.transform.position + ", player active " + player.activeSelf +
             ", car active " + car.activeSelf + ", boat active " + boat.activeSelf + ", menu there " + (title != null) +
-            ", main camera on " + maincam.camera.enabled + ", fade alpha " + fade.CurrentAlpha.ToString("0.00") + " (fading in)");
+            ", main camera on " + maincam.camera.enabled + ", fade alpha " + fade.CurrentAlpha.ToString("0.00") + " (" + Way(alpha, fade.CurrentAlpha) + ")");
         Console.WriteLine("script errors: " + Host.errors.Count);
     }
 }

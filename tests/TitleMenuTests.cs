@@ -7,6 +7,7 @@ public class TitleMenuTests : Scene
     Camera menucam;
     GameObject title, player, car, boat, guide, maincam;
     chapter2start menu;
+    FadeInOut fade;
 
     void BuildMenu()
     {
@@ -19,8 +20,8 @@ public class TitleMenuTests : Scene
             Button(name, new Vector3(1000 + x, 50 + y, 10));
         maincam = Make("Main Camera");
         maincam.tag = "MainCamera";
-        maincam.AddComponent<Camera>().enabled = false;
-        maincam.AddComponent<FadeInOut>();
+        maincam.AddComponent<Camera>();
+        fade = maincam.AddComponent<FadeInOut>();
         player = Make("APlayer");
         player.active = false;
         car = Make("Jeep");
@@ -68,11 +69,15 @@ public class TitleMenuTests : Scene
         Assert.Equal(0, menu.startpressed);
         Assert.Single(Application.openedURLs);
 
+        float alpha = fade.CurrentAlpha;
         ClickOn(menucam, new Vector3(1000, 51, 10));
         Host.Frames(98);
         Assert.False(player.activeSelf);
+        Assert.True(fade.CurrentAlpha > alpha); // Start fades the overlay out
+        alpha = fade.CurrentAlpha;
         Host.Frames(3);
         Assert.True(player.activeSelf && car.activeSelf && boat.activeSelf);
+        Assert.True(fade.CurrentAlpha < alpha); // and the run start fades it back in
         Assert.Equal(new Vector3(0.349333f, 5.101333f, 1.020894f), player.transform.position);
         Assert.True(title == null);
         Assert.Equal(0, chapter2start.startmenulive);
