@@ -42,8 +42,6 @@ public class Bookmenu : MonoBehaviour
  
     void OnGUI () 
     {
-    // This is the component itself. Disabling it from Return stops OnGUI, which hides the book.
-    Bookmenu bookcomp= (Bookmenu)GetComponent(typeof(Bookmenu));
     if (simplelook.menu==1){
     
     // If the menu opens while SafeHaven.safe is 0, it is forced to 1 and savechange records that,
@@ -110,7 +108,6 @@ public class Bookmenu : MonoBehaviour
     savechange=0;   
                              }    
     simplelook.menu=0;
-    bookcomp.enabled=false;
                               }
 
     // Quit needs two taps. The first changes its label to "Are You Sure?", and that label is also
@@ -214,7 +211,6 @@ public class Bookmenu : MonoBehaviour
     savechange=0;   
                              }    
     simplelook.menu=0;
-    bookcomp.enabled=false;
                               }
 
     if (GUI.Button (new Rect (Screen.width/4*1-Screen.width/4/2 , Screen.height-200*UiScale, Screen.width/4, 70*UiScale), Quit))

@@ -83,10 +83,13 @@ public class DiaryTests : Scene
         Tap("Return");
         Host.Frame();
         Assert.Empty(GUI.drawn);
-        Assert.False(book.enabled);
         Assert.Equal(0, simplelook.menu);
         Assert.Equal(0, SafeHaven.safe);
         Assert.Equal(0, builds);
+
+        simplelook.menu = 1; // three fingers again
+        Host.Frame();
+        Assert.Contains("Pages collected 7 of 20", Shown());
     }
 
     // The 480-wide phone layout has fixed pixel rects and no reaction toggle; 1200 and wider doubles the scale.
