@@ -101,10 +101,9 @@ zr.a = alpha;
 		GUI.color = zr;
 
 GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode.StretchToFill, true, 0);
-	// The down flag keeps phase 3's fade-in and fade-out apart without changing the mode. Because
-	// b is not reset here, the fade-out starts from about 1-(92*0.011), below zero, and ends on
-	// the same pass.
-	if(GUI.color.a>1)down=1;	
+	// The down flag keeps phase 3's fade-in and fade-out apart without changing the mode; b starts
+	// again so the fade-out runs from full.
+	if(GUI.color.a>1){down=1;b=0;}	
 }
 
 if(down == 1){

@@ -168,11 +168,11 @@ public class menuphonescript : MonoBehaviour
 		PlayerPrefs.SetFloat("jeepX", jeep.transform.position.x);
 		PlayerPrefs.SetFloat("jeepY", jeep.transform.position.y + 2);
 		PlayerPrefs.SetFloat("jeepZ", jeep.transform.position.z);
-		// These are quaternion components, not Euler angles. Only x, y and z are stored, and Load
-		// writes them into the jeep's current rotation, which keeps its present w.
+		// These are quaternion components, not Euler angles; Load writes all four back.
 		PlayerPrefs.SetFloat("jeepRX", jeep.transform.rotation.x);
 		PlayerPrefs.SetFloat("jeepRY", jeep.transform.rotation.y);
 		PlayerPrefs.SetFloat("jeepRZ", jeep.transform.rotation.z);
+		PlayerPrefs.SetFloat("jeepRW", jeep.transform.rotation.w);
 		
 		
 		PlayerPrefs.SetFloat("skelAX", skelA.transform.position.x);
@@ -234,6 +234,9 @@ public class menuphonescript : MonoBehaviour
 		jeep.transform.rotation = jeepRot;
 		jeepRot = jeep.transform.rotation;
 		jeepRot.z = PlayerPrefs.GetFloat("jeepRZ");
+		jeep.transform.rotation = jeepRot;
+		jeepRot = jeep.transform.rotation;
+		jeepRot.w = PlayerPrefs.GetFloat("jeepRW");
 		jeep.transform.rotation = jeepRot;
 		
 		var  skelAPos   =   skelA.transform.position;

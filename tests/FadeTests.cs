@@ -60,13 +60,15 @@ public class FadeTests : Scene
         Host.Frame();
         Assert.False(gui.enabled);
 
-        // Mode 3 fades in and ends on the pass that covers the screen.
+        // Mode 3 fades in, then out from full, and ends once clear.
         fadegui.finishfade = 0;
         fadegui.fadetoblack = 3;
         Host.Frames(90);
         Assert.Equal(0.99f, Alpha(book), 3);
+        Host.Frames(2);
+        Assert.Equal(0.978f, Alpha(book), 3);
         Assert.Equal(3, fadegui.fadetoblack);
-        Host.Frame();
+        Host.Frames(89);
         Assert.Equal(0, fadegui.fadetoblack);
         Assert.Equal(1, fadegui.finishfade);
         Assert.Empty(Host.errors);

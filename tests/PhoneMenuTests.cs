@@ -58,6 +58,7 @@ public class PhoneMenuTests : Scene
         Host.Frame();
         m.aplayer.position = new Vector3(7, 2, 9);
         m.jeep.position = new Vector3(30, 1, 4);
+        m.jeep.rotation = Quaternion.Euler(0, 90, 0);
         m.girl.position = new Vector3(1, 0, 1);
         Tap("save");
         Tap("no");
@@ -77,6 +78,7 @@ public class PhoneMenuTests : Scene
         Host.Frame();
         Assert.Equal(new Vector3(7, 2.01f, 9), m.aplayer.position);
         Assert.Equal(new Vector3(30, 3, 4), m.jeep.position);
+        Assert.Equal(Quaternion.Euler(0, 90, 0), m.jeep.rotation);
         Assert.Equal(new Vector3(1, 0, 1), m.girl.position);
 
         Host.Frames(10);
