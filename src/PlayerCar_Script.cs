@@ -97,7 +97,7 @@ public class PlayerCar_Script : MonoBehaviour
 		
 		
 			// Crashing into the river while driving throws the player out at plink. This mirrors
-			// the touch exit paths but leaves `text` untouched.
+			// the touch exit paths but leaves `text` and the mirror untouched.
 			if (caron==1){
 			
 			
@@ -119,12 +119,17 @@ public class PlayerCar_Script : MonoBehaviour
 			fire.screenhit = 0;
 			maincam.transform.parent =aplayercamera;
 			maincam.transform.localPosition = new Vector3(0,0,0);
-			maincam.transform.rotation = new Quaternion (0,0,0,0);
+			maincam.transform.rotation = Quaternion.identity;
+			Vector3 camAngles = maincam.transform.localEulerAngles;
+			camAngles.x = 3;
+			maincam.transform.localEulerAngles = camAngles;
 			chapter2start.startmenulive = 0;
 			chapter2checkscript.stalker = scarestore;
 			
 			fire.timer = 50;
 			fire.click = 0;
+			rigidbody.centerOfMass = new Vector3(-0.00205222f, -0.006304f, -3.798368f);	
+			if (MenuQuality.qualitylow == 0) QualitySettings.anisotropicFiltering = AnisotropicFiltering.Enable;
 			}
 			
 			// Leaving through the river while the local x is above 10 re-enables the start menu,
@@ -439,10 +444,8 @@ public class PlayerCar_Script : MonoBehaviour
 		if (fingers == 2)
 		{
 			
-			if (Input.touches[0].position.x >= Screen.width / 5 * 4 ||  Input.touches[1].position.x >= Screen.width / 5 * 4)
+			if (Input.touches[0].position.x >= Screen.width / 5 * 4 && Input.touches[0].position.y >= Screen.height / 5 * 3 ||  Input.touches[1].position.x >= Screen.width / 5 * 4 && Input.touches[1].position.y >= Screen.height / 5 * 3)
 			{
-				if (Input.touches[0].position.y >= Screen.height / 5 * 3 || Input.touches[1].position.y >= Screen.height / 5 * 3)
-				{
 					rivertigger.SetActive(false);
 					Terrain.activeTerrain.detailObjectDistance = 40;
 					maincam.active = true;
@@ -463,7 +466,7 @@ public class PlayerCar_Script : MonoBehaviour
 					maincam.transform.position = new Vector3(0,0,0);
 					maincam.transform.parent =aplayercamera;
 					maincam.transform.localPosition = new Vector3(0,0,0);
-					maincam.transform.rotation = new Quaternion (0,0,0,0);
+					maincam.transform.rotation = Quaternion.identity;
 					Vector3 camAngles = maincam.transform.localEulerAngles;
 					camAngles.x = 3;
 					maincam.transform.localEulerAngles = camAngles;
@@ -483,8 +486,6 @@ public class PlayerCar_Script : MonoBehaviour
 					QualitySettings.anisotropicFiltering = AnisotropicFiltering.Enable;
 					}
 					
-				}
-				
 			}
 					
 			if (Input.touches[0].position.x >= Screen.width / 5 * 4 || Input.touches[1].position.x >= Screen.width / 5 * 4)
@@ -628,7 +629,7 @@ public class PlayerCar_Script : MonoBehaviour
 					fire.screenhit = 0;
 					maincam.transform.parent =aplayercamera;
 					maincam.transform.localPosition = new Vector3(0,0,0);
-					maincam.transform.rotation = new Quaternion (0,0,0,0);
+					maincam.transform.rotation = Quaternion.identity;
 					Vector3 camAngles = maincam.transform.localEulerAngles;
 					camAngles.x = 3;
 					maincam.transform.localEulerAngles = camAngles;

@@ -266,8 +266,12 @@ public class simplelook : MonoBehaviour
 		{
 			screenw = Screen.width;
 			// With dpi 320, mydpi = 32 - 2 = 30. A screen reporting 0 dpi gives -2, and the check
-			// below then resets it to 150.
+			// then resets it to 150 before it is used.
 			mydpi = (float)Screen.dpi / 10f - 2f;
+			if (!(mydpi >= 2f))
+			{
+				mydpi = 150f;
+			}
 			if (PlayerPrefs.GetInt("HD") == 0)
 			{
 				sensitivityX = screenw / mydpi * sensel * 2f * 2f;
@@ -283,10 +287,6 @@ public class simplelook : MonoBehaviour
 			perpixelmove = sensitivityX / screenw * 100f;
 			movebase = screenw / (mydpi * 50f);
 			sensitivityY = sensitivityX / 1.9f;
-			if (!(mydpi >= 2f))
-			{
-				mydpi = 150f;
-			}
 			resset++;
 			if (resset > 20)
 			{

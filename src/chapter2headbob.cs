@@ -13,11 +13,11 @@ public class chapter2headbob : MonoBehaviour {
     
     /// <summary>
     /// Destroys itself on quality levels 1 and 3 and otherwise does nothing while speed is at or
-    /// below 0.5.
+    /// below 0.5 once the head is back at its midpoint.
     /// </summary>
     void FixedUpdate () {
     if(MenuQuality.qualitylow==1||MenuQuality.qualitylow==3)  Destroy(this);
-    if(CharacterMotor.vel<=0.5f) return;
+    if(CharacterMotor.vel<=0.5f && timer==0) return;
     
     if(bob==0){
     float waveslice = 0.0f;

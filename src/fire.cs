@@ -165,7 +165,7 @@ sheight = Screen.height;
 // While the fire is lit, sideways gravity scales with the hand's z range. The once flags make each
 // gravity change apply only when the range changes.
 if(chapter2checkscript.firelit == 1){
-if(hand.position.z > 6) if(hand.position.z <25){
+if(hand.position.z > 6 && hand.position.z <25){
 if(once0 == 0){
 Physics.gravity = new Vector3(0,-9,-300);
 once2 = 0;

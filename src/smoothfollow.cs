@@ -256,12 +256,11 @@ public class smoothfollow : MonoBehaviour
 					ta = 0;
 				}
 				deltatemp = (deltatemp1 + deltatemp2 + deltatemp3 + deltatemp4 + deltatemp5) / 5f;
-				// Five components are summed and divided by 10, giving a half-length quaternion.
-				// Slerp is applied to that value as is.
-				result.x = (v1.x + v2.x + v3.x + v4.x + v5.x) / 10f;
-				result.y = (v1.y + v2.y + v3.y + v4.y + v5.y) / 10f;
-				result.z = (v1.z + v2.z + v3.z + v4.z + v5.z) / 10f;
-				result.w = (v1.w + v2.w + v3.w + v4.w + v5.w) / 10f;
+				// The five samples are averaged component by component, and Slerp is applied to that.
+				result.x = (v1.x + v2.x + v3.x + v4.x + v5.x) / 5f;
+				result.y = (v1.y + v2.y + v3.y + v4.y + v5.y) / 5f;
+				result.z = (v1.z + v2.z + v3.z + v4.z + v5.z) / 5f;
+				result.w = (v1.w + v2.w + v3.w + v4.w + v5.w) / 5f;
 			}
 			else if (once == 0)
 			{

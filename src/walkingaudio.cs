@@ -162,7 +162,7 @@ public class Walkingaudio : MonoBehaviour
 					    s1.Play();
 				            s1.pitch = lv + Random.value * rv;	
 				       }
-					   if (b > 5)
+					   if (b >= 5)
 				       {
 					    s3.Play();
 				            s3.pitch = lv + Random.value * rv;	    

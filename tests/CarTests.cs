@@ -97,7 +97,7 @@ public class CarTests : Scene
 
         var accel = At(1000, 100);
         var wheel = car.FrontLeftWheel;
-        var left = Finger(1, 100, 100, TouchPhase.Stationary);
+        var left = Finger(1, 100, 700, TouchPhase.Stationary); // high, but not top right: stays in
         Hold(1, accel, left);
         float rpm = wheel.rpm;
         Hold(1, accel, left);

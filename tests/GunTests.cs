@@ -239,6 +239,15 @@ public class GunTests : Scene
         Assert.Equal(90f, aim.transform.eulerAngles.y, 2);
         Host.Frames(20);
         Assert.Equal(180f, aim.transform.eulerAngles.y, 2);
+
+        // With the fire lit, sideways gravity follows the hand's reach and goes once it is back.
+        chapter2checkscript.firelit = 1;
+        gun.hand.position = new Vector3(0, 0, 10);
+        Host.Frame();
+        Assert.Equal(new Vector3(0, -9, -300), Physics.gravity);
+        gun.hand.position = Vector3.zero;
+        Host.Frame();
+        Assert.Equal(new Vector3(0, -9, 0), Physics.gravity);
         Assert.Empty(Host.errors);
     }
 }
