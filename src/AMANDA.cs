@@ -167,9 +167,9 @@ public class AMANDA : MonoBehaviour
 			{
 				Quaternion desired = Quaternion.LookRotation(player.position - lookatnode.transform.position);
 				lookatnode.transform.rotation  = Quaternion.Slerp(lookatnode.transform.rotation, desired, Time.deltaTime*damping);
-				Quaternion nodeRotation = lookatnode.transform.localRotation;
-				nodeRotation.z = 0;
-				lookatnode.transform.localRotation = nodeRotation;
+				Vector3 nodeAngles = lookatnode.transform.localEulerAngles;
+				nodeAngles.z = 0;
+				lookatnode.transform.localEulerAngles = nodeAngles;
 				euler = transform.eulerAngles;
 				euler.x = 0;
 				transform.eulerAngles = euler;

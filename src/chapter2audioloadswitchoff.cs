@@ -18,10 +18,12 @@ using UnityEngine;
 	
 	/// <summary>
 	/// This is the only place that turns the component back on after Start turns it off. Clearing
-	/// AT restarts the shutdown countdown.
+	/// AT restarts the shutdown countdown; a source that the countdown stopped plays again, and one
+	/// it removed is made again.
 	/// </summary>
 	public virtual void  OnBecameVisible (){		
 		enabled=true;
+				if(AT>=1510) start=0; else if(AT>=1500) soundcue.Play();
 				Aoff=0;
 				AT=0;
 	}

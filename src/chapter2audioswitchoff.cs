@@ -12,6 +12,7 @@ using UnityEngine;
 		enabled=true;
 		audio1.enabled=true;
 		Aoff=0;
+		AT=0;
 	}
 	
 	public virtual void  OnBecameInvisible (){

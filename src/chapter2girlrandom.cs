@@ -98,7 +98,7 @@ public class chapter2girlrandom : MonoBehaviour {
 		// From c 21 on, tempplace is moved to a random spot up to 25 units from the player on x
 		// and z, 1 unit above the player.
 		if(c >= 21){tempplace.rigidbody.position = new Vector3(myplayer.position.x+((Random.value-0.5f)*50),myplayer.position.y+1,myplayer.position.z+((Random.value-0.5f)*50));}
-		if(c > 20){if(!(this.transform.localScale.x > 1)){this.transform.localScale = this.transform.localScale + new Vector3(0.25f,0.25f,0.25f);}}
+		if(c > 20){if(!(this.transform.localScale.x >= 1)){this.transform.localScale = this.transform.localScale + new Vector3(0.25f,0.25f,0.25f);}}
 		if(c < 20){if(!(this.transform.localScale.x < 0.01)){this.transform.localScale = this.transform.localScale - new Vector3(0.25f,0.25f,0.25f);}}
 		
 		

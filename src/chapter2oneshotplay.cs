@@ -26,8 +26,8 @@ if(soundtime==0) {soundbit=gameObject.AddComponent<AudioSource>(); clip = Resour
 if(soundtime>0) soundtime+=1;
 if(soundtime==99) Resources.UnloadUnusedAssets ();
 if(soundtime==198) soundbit.Stop ();
-if(soundtime==300)  { DestroyImmediate(soundbit, true); clip=null; }
-if(soundtime==405) {   Resources.UnloadAsset (clip); Resources.UnloadUnusedAssets (); }
+if(soundtime==300)  { DestroyImmediate(soundbit, true); }
+if(soundtime==405) {   Resources.UnloadAsset (clip); clip=null; Resources.UnloadUnusedAssets (); }
 
 }
 

@@ -15,10 +15,12 @@ public class chapter2rigkill : MonoBehaviour {
 	void OnBecameVisible()
 	{
 		enabled = (true);
+		Aoff = 0;
+		AT = 0;
 	}
 	
 	/// <summary>
-	/// After becoming invisible, the script disables itself 150 frames later.
+	/// After becoming invisible, the script disables itself 150 frames later unless it is seen again.
 	/// </summary>
 	void OnBecameInvisible()
 	{

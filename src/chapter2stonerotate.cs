@@ -24,6 +24,7 @@ public class chapter2stonerotate : MonoBehaviour
     {
         enabled = true;
         Aoff = 0;
+        AT = 0;
         if (chapter2checkscript.moverocks == 1)
         {
             stonesong.enabled = true;

@@ -27,6 +27,8 @@ public class chapter2suddenmove : MonoBehaviour
     public virtual void OnBecameVisible()
     {
         enabled = true;
+        Aoff = 0;
+        AT = 0;
     }
 
     public virtual void OnBecameInvisible()

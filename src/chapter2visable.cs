@@ -13,6 +13,7 @@ public class chapter2visable : MonoBehaviour
         enabled = true;
         light.enabled = true;
         Aoff = 0;
+        AT = 0;
     }
 
     public virtual void OnBecameInvisible()

@@ -25,7 +25,6 @@ public class spiritlookat2d : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// The player's x is passed as the y target.
-		base.transform.LookAt(new Vector3(player.position.x, player.position.x, player.position.z));
+		base.transform.LookAt(new Vector3(player.position.x, player.position.y, player.position.z));
 	}
 }

@@ -87,6 +87,24 @@ public class AmbienceTests : Scene
         Assert.True(once.soundcue == null && once != null);
         Host.Frame();
         Assert.True(once == null);
+
+        // Seen again after the countdown stopped, then removed, its source, the generator plays again.
+        Show(true, load);
+        Host.Frames(2);
+        load.soundcue.clip = new AudioClip("Generator", 100); // one with a length, to be heard
+        load.soundcue.Play();
+        Show(false, load);
+        Host.Frames(1502);
+        Assert.False(load.soundcue.isPlaying);
+        Show(true, load);
+        Host.Frame();
+        Assert.True(load.soundcue.isPlaying);
+        Show(false, load);
+        Host.Frames(1512);
+        Assert.True(load.soundcue == null);
+        Show(true, load);
+        Host.Frames(2);
+        Assert.True(load.soundcue != null);
         Assert.Empty(Host.errors);
     }
 }

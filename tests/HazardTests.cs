@@ -55,10 +55,14 @@ public class HazardTests : Scene
         player.transform.position = new Vector3(100, 0, -10);
         Host.Frames(3);
         Assert.True(lunger.rigidbody && lunger.transform.position.z < 0);
-        Host.Frames(70);
+        lunger.renderer.isVisible = false; // a glance away and back
+        Host.Frame();
+        lunger.renderer.isVisible = true;
+        Host.Frames(130);
         Assert.Equal(2, chapter2pulse.pulse);
+        Assert.True(lunger != null); // seen, it stays
         lunger.renderer.isVisible = false;
-        Host.Frames(61);
+        Host.Frames(2);
         Assert.True(lunger == null);
 
         chapter2checkscript.firelit = 1;

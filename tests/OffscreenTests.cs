@@ -54,7 +54,7 @@ public class OffscreenTests : Scene
         Assert.Equal(new Vector2(1 / 24f, 1), sheet.renderer.material.mainTextureScale);
         Assert.Equal(Time.time * 0.5f, tex.renderer.material.mainTextureOffset.x);
         Assert.Equal(1f, spirit.transform.forward.x, 3);
-        Assert.Equal(0.7071f, spirit2.transform.forward.y, 3);
+        Assert.Equal(5 / Mathf.Sqrt(125), spirit2.transform.forward.y, 3);
         Assert.InRange(noise.transform.localPosition.z, -0.15f, 0.15f);
         Assert.NotEqual(0f, noise.transform.localPosition.z);
 
@@ -75,6 +75,14 @@ public class OffscreenTests : Scene
         Assert.True(lamp.light.enabled);
         Host.Frame();
         Assert.False(lamp.light.enabled || lamp.enabled);
+        // Seen again before its 150 unseen frames are up, the doll keeps its script on.
+        doll.renderer.isVisible = true;
+        Host.Frame();
+        doll.renderer.isVisible = false;
+        Host.Frames(100);
+        doll.renderer.isVisible = true;
+        Host.Frames(60);
+        Assert.True(doll.enabled);
         Assert.True(doll != null && wisp != null);
         Assert.Empty(Host.errors);
     }
