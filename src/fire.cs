@@ -360,6 +360,7 @@ twogood = 0;
  }
  }
 if(touchCount == 1){
+screenhit = 0;
  if(simplelook.inputx0 > swidth/5 && simplelook.inputx0 < swidth/5*4){
  screenhit = 1;
  onegood =1;

@@ -71,6 +71,9 @@ public class GunTests : Scene
         Build();
         Make("girl", new Vector3(0, 1, 20)).AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
 
+        Hold(1, Finger(0, 400, 300, TouchPhase.Began)); // a slow look drag in the middle
+        Hold(40, Finger(0, 500, 300, TouchPhase.Moved, 2, 0));
+        Hold(1, Finger(0, 500, 300, TouchPhase.Ended));
         Tap(100, 384); // beside the shot zone
         Host.Frames(15);
         Assert.Equal(0, Count("bullet"));
