@@ -196,9 +196,10 @@ public class menuphonescript : MonoBehaviour
 		
 		print ("save()called");
 			// cam1 is switched on by the yes handler before this coroutine starts. It is switched
-			// off 0.5 s after the prefs are written.
+			// off 0.5 s after the prefs are written, unless the menu has closed by then.
 			yield return new WaitForSeconds ( 0.5f );
-			cam1.active = false;
+			if ( menu == 0)
+				cam1.active = false;
 		
 	}
 
@@ -730,9 +731,9 @@ public class menuphonescript : MonoBehaviour
 					{
 						Clear (  );
 						// mirrorcreate and newmirror are static and keep their values across a
-						// level reload. After a reload this branch is taken, and it only moves,
-						// re-parents and toggles whatever newmirror still refers to.
-						if ( mirrorcreate == 0)
+						// level reload. After a reload the mirror that is still there is moved,
+						// re-parented and toggled; one that went with the old scene is made again.
+						if ( mirrorcreate == 0 || !newmirror)
 						{
 							newmirror = ((Transform)Object.Instantiate ( mirror, Mplace.transform.position, Mplace.transform.rotation)) ;
 							newmirror.transform.parent = Mplace.gameObject.transform;

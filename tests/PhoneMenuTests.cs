@@ -188,6 +188,15 @@ public class PhoneMenuTests : Scene
         Tap("facebook");
         Tap("3cubes");
         Assert.Equal(new[] { "https://www.social.example/studiopage?ref=stream", "http://www.studio-games.example" }, Application.openedURLs);
+
+        // The mirror went with the old scene at a restart: the button makes a new one.
+        Tap("return");
+        Tap("yes");
+        Host.Frames(11);
+        fire.menuon = 1;
+        Host.Frame();
+        Tap("pinp");
+        Assert.NotNull(GameObject.Find("Mirror(Clone)"));
         Assert.Empty(Host.errors);
     }
 
@@ -220,6 +229,9 @@ public class PhoneMenuTests : Scene
         Tap("save");
         Tap("yes");
         Assert.Equal(new Vector3(1042.444f, 8.1197f, -18.46f), new Vector3(PlayerPrefs.GetFloat("PlayerX"), PlayerPrefs.GetFloat("PlayerY"), PlayerPrefs.GetFloat("PlayerZ")));
+        Tap("Back"); // closed before the save's half second is up: the game camera stays on
+        Host.Frames(30);
+        Assert.True(cam1.activeSelf);
     }
 
     void Build()
