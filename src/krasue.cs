@@ -80,11 +80,13 @@ public class krasue : MonoBehaviour {
         
 		}
 		
-		// About 49 frames after death starts, restore the start spot and volume and deactivate.
+		// About 49 frames after death starts, restore the start spot and volume, lift the strike's
+		// blur and deactivate.
 		if (die > 50){
 			transform.position = new Vector3(900,90,300);
 			die = 0;
 			shiver.volume = 1;
+			camblur.enabled=false;
 			gameObject.active=false;
 		}
 		

@@ -165,7 +165,7 @@ public class HunterTests : Scene
         Assert.Equal(alpha - 0.1f, k.krasueobject.renderer.material.color.a, 2); // fades 0.01 a frame
         Host.Frames(40);
         Assert.Equal(1, Count("RedBlood(Clone)"));
-        Assert.False(k.gameObject.activeSelf);
+        Assert.False(k.gameObject.activeSelf || blur.enabled);
         Assert.Equal(new Vector3(900, 90, 300), k.transform.position);
     }
 
