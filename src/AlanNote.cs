@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class AlanNote : MonoBehaviour
 {
-	public AlanNote()
-	{
-	}
-
 	/// <summary>
 	/// The note is set once at Start; it needs a TextMesh here, and breaks are hand-placed.
 	/// </summary>
@@ -16,9 +11,5 @@ public class AlanNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "It was dark but | could make\nout the shape of a girl at\nthe end of my bed.\nA second later she was gone.\nThere is only one way\nto stop the voices. - Alan";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class DavidNote : MonoBehaviour
 {
-	public DavidNote()
-	{
-	}
-
 	/// <summary>
 	/// Writes the note at Start; a missing TextMesh on this object makes the assignment throw.
 	/// </summary>
@@ -16,9 +11,5 @@ public class DavidNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "The smell was getting worse. I asked\nthem to dig under the house. What\nthey found was evil. Soon things\nstarted to move in the house.\nI told them to take what they found\nfar away.\n    - David";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

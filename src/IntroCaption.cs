@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class IntroCaption : MonoBehaviour
 {
-	public IntroCaption()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// A TextMesh must be on this GameObject, or the next line throws.
@@ -30,9 +26,5 @@ public class IntroCaption : MonoBehaviour
 			Vector3 vector2;
 			((Component)this).transform.position = vector2 = vector;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

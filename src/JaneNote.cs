@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class JaneNote : MonoBehaviour
 {
-	public JaneNote()
-	{
-	}
-
 	/// <summary>
 	/// Writes the note into this object's TextMesh at Start, with manual line breaks.
 	/// </summary>
@@ -16,9 +11,5 @@ public class JaneNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "She is here, I know it.\nThoses voices in the night\nI can almost moke out what\nthey are saying - \n'Peek a Boo'\n'PEEK A BOO'\n- Jane";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class PhilNote : MonoBehaviour
 {
-	public PhilNote()
-	{
-	}
-
 	/// <summary>
 	/// Sets the note once; without a TextMesh on this GameObject the assignment throws.
 	/// </summary>
@@ -16,9 +11,5 @@ public class PhilNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "I could feel her touch my shoulder.\nI was too scared to turn around.\nShe feeds off fear, she wants revenge.\nThey should of left her in the ground.\nNow people are going missing.\n - Phil";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -4,8 +4,6 @@ using UnityEngine;
 public class Prologe : MonoBehaviour 
 {
 	
-	public Prologe() {}
-	
 	public virtual void Start()
 	{ 
 	   // Needs a TextMesh on this object; bm.text throws if none is attached.
@@ -15,10 +13,6 @@ public class Prologe : MonoBehaviour
 	}
 	
 	public virtual void Update()
-	{
-	}
-	
-	public virtual void Main()
 	{
 	}
 	

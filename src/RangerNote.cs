@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class RangerNote : MonoBehaviour
 {
-	public RangerNote()
-	{
-	}
-
 	/// <summary>
 	/// Sets the note text once; it needs a TextMesh on this object, and line breaks are manual.
 	/// </summary>
@@ -16,9 +11,5 @@ public class RangerNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "Please leave the island now\nit's not safe. They found\nsomething they should not\nhave. I won't let her take\nme too. I will end it myself.\n - Ranger";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

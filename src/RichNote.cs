@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class RichNote : MonoBehaviour
 {
-	public RichNote()
-	{
-	}
-
 	/// <summary>
 	/// Fills the TextMesh on this object once; each line break is written by hand.
 	/// </summary>
@@ -16,9 +11,5 @@ public class RichNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "We found something at the dig site\nunder the foundations of David's\nhouse. The company told us to\nkeep quiet about it.\nThey took the remains to the\nold camp.\n - Rich";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class RichardNote : MonoBehaviour
 {
-	public RichardNote()
-	{
-	}
-
 	/// <summary>
 	/// Sets the note once at Start; it needs a TextMesh here, with manual breaks.
 	/// </summary>
@@ -16,9 +11,5 @@ public class RichardNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "She rose from the water.\nShe keeps calling me in.\nI can no longer resist.\nI must join her.\n\n- Richard";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

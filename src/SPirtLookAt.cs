@@ -26,7 +26,4 @@ public class spirtlookat : MonoBehaviour {
   	transform.LookAt(new Vector3(player.position.x, 0, player.position.z));
 
   }
-
-  public virtual void Main() {
-  }
 }

@@ -58,7 +58,4 @@ public class SamGirlanimation : MonoBehaviour
 		}
 		FrameCounter = FrameCounter + 1;
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -14,7 +14,4 @@ public class ShowOverdrawToggle : MonoBehaviour {
     	script.fullOverdraw = !script.fullOverdraw;
     }
   }
-
-  public virtual void Main() {
-    }
 }

@@ -48,7 +48,4 @@ public class stringwriter : MonoBehaviour {
 
 
   }
-
-  public virtual void Main() {
-    }
 }

@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class SueNote : MonoBehaviour
 {
-	public SueNote()
-	{
-	}
-
 	/// <summary>
 	/// Note text is set once; the TextMesh must share this GameObject, and breaks are manual.
 	/// </summary>
@@ -16,9 +11,5 @@ public class SueNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "I know Jim did not believe\nme but I saw that face.\nI heard her calling.\nThis was supposed to be\nour peaceful place,\nit smelt of death.\n - Sue";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class TomNote : MonoBehaviour
 {
-	public TomNote()
-	{
-	}
-
 	/// <summary>
 	/// Writes the note at Start; the TextMesh must be on this object, and breaks are hand-placed.
 	/// </summary>
@@ -16,9 +11,5 @@ public class TomNote : MonoBehaviour
 	{
 		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "I saw her standing on the\nbridge. Black hair,grey skin,\nred eyes. \nShe fell back into the water\nI'm going to join her\nit's the only way.\n - Tom";
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -19,7 +19,4 @@ public class WindController : MonoBehaviour {
   	newColor.a = Wind.w;
   	Shader.SetGlobalColor ("_Wind", newColor);
   }
-
-  public virtual void Main() {
-    }
 }

@@ -8,8 +8,6 @@ public class animateghost : MonoBehaviour
 	public float y = 0.0F;
 	public float speed = 0.0F;	
 
-	public animateghost() {}
-
 	public virtual void Start()
 	{
 	}
@@ -23,9 +21,6 @@ public class animateghost : MonoBehaviour
 		  y = y + speed ;
 		  renderer.material.SetTextureOffset ("_noise", mycoords);
 
-	}
-	public virtual void Main()
-	{
 	}
 	
 }

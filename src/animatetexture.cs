@@ -31,9 +31,5 @@ public class animatetexture : MonoBehaviour
      renderer.material.mainTextureOffset = new Vector2 (offset*1, offset*1);
 
 	}
-
-	public virtual void Main()
-	{
-	}
 	
 } // end of animatetexture

@@ -6,8 +6,6 @@ public class bulletlookat : MonoBehaviour
 	
 	public GameObject target;
 
-	public bulletlookat() {}
-
 	public virtual void Start() {
 		//if the main camera exists
 		if(GameObject.Find("Main Camera")){
@@ -17,10 +15,6 @@ public class bulletlookat : MonoBehaviour
 		} //end if
 	}
 	  //end function
-	
-	public virtual void Main()
-	{
-	}
 	
 }
 	// end of bulletlookat

@@ -9,8 +9,6 @@ public class camerashake : MonoBehaviour
 	public int tt = 0;
 	public Transform trans;
 
-	public camerashake() {}
-
 	public virtual void Start()
 	{
 	}
@@ -71,9 +69,5 @@ public class camerashake : MonoBehaviour
 		 }
 		 tt++;
 		
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -82,10 +82,6 @@ public class chapter2armrandom : MonoBehaviour
      if (t2 == 8){randomRotation = new Quaternion(3,-2,1,1);t2=0;} else
      randomRotation = new Quaternion(3 + Random.Range(0.2F, -0.2F), -2 + Random.Range(0.2F, -0.2F),1 + Random.Range(0.2F, -0.2F),1 + Random.Range(0.2F, -0.2F));
     }	
-
-	public virtual void Main()
-	{
-	}
 	
 }
 	// end of chapter2armrandom

@@ -8,8 +8,6 @@ public class chapter2aspectscale : MonoBehaviour
 	public Camera maincam;
 	public float sfactor = 0.0F;
 
-	public chapter2aspectscale() {}
-
 	/// <summary>
 	/// X and Z grow by aspect/sfactor, e.g. 16:9 with sfactor 2 gives about 1.89; sfactor must be
 	/// set nonzero.
@@ -25,10 +23,6 @@ public class chapter2aspectscale : MonoBehaviour
 	}
 
 	public virtual void Update()
-	{
-	}
-	
-	public virtual void Main()
 	{
 	}
 	

@@ -12,8 +12,6 @@ public class chapter2assetloader : MonoBehaviour
 	public int loaded = 0;
 	public Transform loadedbuilding;
 
-	public chapter2assetloader() {}
-
 	public virtual void OnTriggerEnter(Collider other) 
 	{
 	       // Only the object named APlayer loads or removes sections on entry.
@@ -55,10 +53,6 @@ public class chapter2assetloader : MonoBehaviour
 	}
 
 	public virtual void Update()
-	{
-	}
-	
-	public virtual void Main()
 	{
 	}
 	

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -62,10 +61,6 @@ public class chapter2start : MonoBehaviour
 	public int FrameCount;
 
 	public GameObject mainsound;
-
-	public chapter2start()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -299,9 +294,5 @@ public class chapter2start : MonoBehaviour
 			}
 			else simplelook.resset = 1;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -85,8 +85,4 @@ public class chapter2steambuildingmusic : MonoBehaviour
             if (soundcue != null && soundcue.volume > 0.01f) soundcue.volume -= 0.005f;
         }
     }
-
-    public chapter2steambuildingmusic()
-    {
-    }
 }

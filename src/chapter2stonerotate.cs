@@ -111,8 +111,4 @@ public class chapter2stonerotate : MonoBehaviour
             stonesong.pitch = 0.4f + rote.z;
         }
     }
-
-    public chapter2stonerotate()
-    {
-    }
 }

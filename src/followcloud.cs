@@ -20,7 +20,4 @@ public class followcloud : MonoBehaviour
 		// Copies position only, every frame; the target's rotation and scale are ignored.
 		thisTransform.position = targetTransform.position;
 	}
-	public virtual void Main()
-	{
-	}
 }

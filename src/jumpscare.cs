@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class jumpscare : MonoBehaviour
 {
-	public jumpscare()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -44,9 +39,5 @@ public class jumpscare : MonoBehaviour
 			Vector3 vector6;
 			((Component)this).transform.localEulerAngles = vector6 = vector5;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -9,10 +8,6 @@ using UnityEngine;
 public class killbullet : MonoBehaviour
 {
 	public int life;
-
-	public killbullet()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -28,9 +23,5 @@ public class killbullet : MonoBehaviour
 	{
 		life--;
 		if (life <= 0) UnityEngine.Object.Destroy(((Component)this).gameObject);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

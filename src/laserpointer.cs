@@ -12,10 +12,6 @@ public class laserpointer : MonoBehaviour
 	[NonSerialized]
 	public static Material lineMaterial;
 
-	public laserpointer()
-	{
-	}
-
 	public static void CreateLineMaterial()
 	{
 		// Built once and shared by every instance; hidden and never saved with the scene.
@@ -43,9 +39,5 @@ public class laserpointer : MonoBehaviour
 		GL.Color(new Color(1.0f, 0, 0, 0));
 		GL.Vertex3(((Component)hit).transform.position.x, ((Component)hit).transform.position.y, ((Component)hit).transform.position.z);
 		GL.End();
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,15 +1,11 @@
 using UnityEngine;
 [System.Serializable]
 public class playskele : MonoBehaviour {
-    public playskele() {
-    }
     public virtual void Start () {
     }
 
     public virtual void Update () {
         // Called every frame, so the waiting pose overrides any other clip started meanwhile.
         animation.Play("waitingforbattle");
-    }
-    public virtual void Main() {
     }
 }

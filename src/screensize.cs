@@ -4,8 +4,6 @@ using UnityEngine;
 public class Screensize : MonoBehaviour 
 {
 	
-	public Screensize() {}
-
 	public virtual void Start()
 	{
 		 int mewidth;
@@ -19,10 +17,6 @@ public class Screensize : MonoBehaviour
 		 transform.localScale = new Vector3(transform.localScale.x, meheight, transform.localScale.z);
 	}
 	public virtual void Update()
-	{
-	}
-	
-	public virtual void Main()
 	{
 	}
 	

@@ -13,17 +13,11 @@ public class Startmenu : MonoBehaviour
 	public Texture aTexture;
 	public RenderTexture rTex;
 
-	public Startmenu() {}
-
 	public virtual void Start()
 	{
 	}
 
 	public virtual void Update()
-	{
-	}
-	
-	public virtual void Main()
 	{
 	}
 	

@@ -37,7 +37,4 @@ public class textwobble : MonoBehaviour {
     	wobbleCounter++;
 
   }
-
-  public virtual void Main() {
-    }
 }

@@ -547,7 +547,4 @@ if(ghostA.transform.position.y>=20) {
 }
 
   }
-
-  public virtual void Main() {
-    }
 }

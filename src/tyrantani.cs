@@ -1,14 +1,9 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class tyrantani : MonoBehaviour
 {
-	public tyrantani()
-	{
-	}
-
 	/// <summary>
 	/// Needs an Animation component with an "idle" clip; the clip stops the others and loops.
 	/// </summary>
@@ -19,10 +14,6 @@ public class tyrantani : MonoBehaviour
 	}
 
 	public virtual void Update()
-	{
-	}
-
-	public virtual void Main()
 	{
 	}
 }

@@ -365,7 +365,4 @@ public class undead : MonoBehaviour {
 
   	dead=1;
   }
-
-  public virtual void Main() {
-    }
 }

@@ -4,8 +4,6 @@ using UnityEngine;
 public class undeadsimple : MonoBehaviour {    public float switcher;
     public float switcherV;
     public int Aoff;
-    public undeadsimple() {
-    }
     public virtual void Start () {
         animation.Stop();
         animation["Eat"].speed = 4.5F;
@@ -45,7 +43,5 @@ public class undeadsimple : MonoBehaviour {    public float switcher;
             switcherV = Random.value * 300;
             switcher = 0;
         }
-    }
-    public virtual void Main() {
     }
 }

@@ -25,8 +25,6 @@ public class Walkingaudio : MonoBehaviour
 	public float a = 0.0F;
 	public int b = 0;
 
-	public Walkingaudio() {}
-
 	public virtual void Start()
 	{
 		// Step timing below uses Time.deltaTime, but this caps the whole game at 60 fps.
@@ -267,9 +265,6 @@ public class Walkingaudio : MonoBehaviour
 	 a = a + (Time.deltaTime * 300);
 	 }
 	}}
-	public virtual void Main()
-	{
-	}
 	
 }
 	// end of Walkingaudio
