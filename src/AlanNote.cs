@@ -9,7 +9,7 @@ public class AlanNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "It was dark but | could make\nout the shape of a girl at\nthe end of my bed.\nA second later she was gone.\nThere is only one way\nto stop the voices. - Alan";
 	}
 }

@@ -9,7 +9,7 @@ public class DavidNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "The smell was getting worse. I asked\nthem to dig under the house. What\nthey found was evil. Soon things\nstarted to move in the house.\nI told them to take what they found\nfar away.\n    - David";
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -8,9 +7,9 @@ public class IntroCaption : MonoBehaviour
 	public virtual void Start()
 	{
 		// A TextMesh must be on this GameObject, or the next line throws.
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		// Line breaks are written by hand because TextMesh does not wrap text.
-		textMesh.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("     Indigo Lake Presenation \n \n \n           By Dr Everett\n \n \n \n", "In 1763 there was growing talk \namongst the local generals \nthat infecting the native \ntribes people with smallpox \nwould be a swift method \n"), "of clearing the land of \nthere presence.\n \nNumerous attempts had failed \nuntil a particularly heartless \ngeneral had the idea of \nusing a small girl to \n"), "deliver infected cloths and \nblankets to the local tribe. \n \n"), "It is believed that the girl \nfell ill on route and was \neventually found and cared for \nby the tribe. \n \nSlowly one by one the tribe \nfell ill but miraculously she \n"), "recovered. She had to watch \nas each member of the \ntribe suffered and died. \n \n"), "Eventually the last living elder \nperformed a ritual on the girl \nand his four sons giving them \nthe power to seek revenge beyond \nthe grave.\n \n"), "From my research it would appear \nthat the tribe elder also had a \nmethod of lifting the curse. \nI have not yet finished \ntranslating "), "the pictograms \nbut I know the secret to \nending this is there but \nshe is trying to stop me. \n \nDr Everett");
+		textMesh.text = "     Indigo Lake Presenation \n \n \n           By Dr Everett\n \n \n \n" + "In 1763 there was growing talk \namongst the local generals \nthat infecting the native \ntribes people with smallpox \nwould be a swift method \n" + "of clearing the land of \nthere presence.\n \nNumerous attempts had failed \nuntil a particularly heartless \ngeneral had the idea of \nusing a small girl to \n" + "deliver infected cloths and \nblankets to the local tribe. \n \n" + "It is believed that the girl \nfell ill on route and was \neventually found and cared for \nby the tribe. \n \nSlowly one by one the tribe \nfell ill but miraculously she \n" + "recovered. She had to watch \nas each member of the \ntribe suffered and died. \n \n" + "Eventually the last living elder \nperformed a ritual on the girl \nand his four sons giving them \nthe power to seek revenge beyond \nthe grave.\n \n" + "From my research it would appear \nthat the tribe elder also had a \nmethod of lifting the curse. \nI have not yet finished \ntranslating " + "the pictograms \nbut I know the secret to \nending this is there but \nshe is trying to stop me. \n \nDr Everett";
 	}
 
 	public virtual void Update()
@@ -19,12 +18,9 @@ public class IntroCaption : MonoBehaviour
 		// follows frame rate: about 0.54 units per second at 60 fps.
 		if (chapter2projector.projectorplay == 1)
 		{
-			float num = ((Component)this).transform.position.y + 0.009f;
-			Vector3 vector = ((Component)this).transform.position;
-			float y;
-			vector.y = y = num;
-			Vector3 vector2;
-			((Component)this).transform.position = vector2 = vector;
+			Vector3 position = transform.position;
+			position.y += 0.009f;
+			transform.position = position;
 		}
 	}
 }

@@ -9,7 +9,7 @@ public class JaneNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "She is here, I know it.\nThoses voices in the night\nI can almost moke out what\nthey are saying - \n'Peek a Boo'\n'PEEK A BOO'\n- Jane";
 	}
 }

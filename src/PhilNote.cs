@@ -9,7 +9,7 @@ public class PhilNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "I could feel her touch my shoulder.\nI was too scared to turn around.\nShe feeds off fear, she wants revenge.\nThey should of left her in the ground.\nNow people are going missing.\n - Phil";
 	}
 }

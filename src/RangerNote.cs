@@ -9,7 +9,7 @@ public class RangerNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "Please leave the island now\nit's not safe. They found\nsomething they should not\nhave. I won't let her take\nme too. I will end it myself.\n - Ranger";
 	}
 }

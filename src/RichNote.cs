@@ -9,7 +9,7 @@ public class RichNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "We found something at the dig site\nunder the foundations of David's\nhouse. The company told us to\nkeep quiet about it.\nThey took the remains to the\nold camp.\n - Rich";
 	}
 }

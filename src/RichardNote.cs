@@ -9,7 +9,7 @@ public class RichardNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "She rose from the water.\nShe keeps calling me in.\nI can no longer resist.\nI must join her.\n\n- Richard";
 	}
 }

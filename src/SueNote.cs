@@ -9,7 +9,7 @@ public class SueNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "I know Jim did not believe\nme but I saw that face.\nI heard her calling.\nThis was supposed to be\nour peaceful place,\nit smelt of death.\n - Sue";
 	}
 }

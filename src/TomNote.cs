@@ -9,7 +9,7 @@ public class TomNote : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		TextMesh textMesh = (TextMesh)((Component)this).gameObject.GetComponent(typeof(TextMesh));
+		TextMesh textMesh = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		textMesh.text = "I saw her standing on the\nbridge. Black hair,grey skin,\nred eyes. \nShe fell back into the water\nI'm going to join her\nit's the only way.\n - Tom";
 	}
 }

@@ -73,7 +73,7 @@ public class chapter2start : MonoBehaviour
 		RenderSettings.fogColor = new Color32((byte)31, (byte)31, (byte)31, (byte)255);
 		// An unset key reads as 0, so the first run shows OFF; the trailing space keeps both
 		// labels the same length.
-		if ((double)PlayerPrefs.GetInt("enhance") == 1) fxtext.text = "Enhanced Fog Effects   (ON) ";
+		if (PlayerPrefs.GetInt("enhance") == 1) fxtext.text = "Enhanced Fog Effects   (ON) ";
 		else fxtext.text = "Enhanced Fog Effects   (OFF)";
 	}
 
@@ -102,24 +102,18 @@ public class chapter2start : MonoBehaviour
 		// 3.0, then stops.
 		if (guidehit == 1)
 		{
-			if (!(((Component)guide).transform.localPosition.x <= 3.01f))
+			if (!(guide.transform.localPosition.x <= 3.01f))
 			{
-				float x = ((Component)guide).transform.localPosition.x - 0.5f;
-				Vector3 vector = ((Component)guide).transform.localPosition;
-				float x2;
-				vector.x = x2 = x;
-				Vector3 vector2;
-				((Component)guide).transform.localPosition = vector2 = vector;
+				Vector3 position = guide.transform.localPosition;
+				position.x -= 0.5f;
+				guide.transform.localPosition = position;
 			}
 		}
-		else if (!(((Component)guide).transform.localPosition.x >= 10))
+		else if (!(guide.transform.localPosition.x >= 10))
 		{
-			float x3 = ((Component)guide).transform.localPosition.x + 0.5f;
-			Vector3 vector3 = ((Component)guide).transform.localPosition;
-			float x4;
-			vector3.x = x4 = x3;
-			Vector3 vector4;
-			((Component)guide).transform.localPosition = vector4 = vector3;
+			Vector3 position = guide.transform.localPosition;
+			position.x += 0.5f;
+			guide.transform.localPosition = position;
 		}
 
 		// A far clip of 0 hides the main camera's view until a run state below restores it.
@@ -127,7 +121,7 @@ public class chapter2start : MonoBehaviour
 		// Destroy takes effect at frame end, so the rest of this Update still runs once.
 		if (firstrun == 1)
 		{
-			((Behaviour)maincam.camera).enabled = true;
+			maincam.camera.enabled = true;
 			maincam.camera.farClipPlane = 70 + chapter2viewdistance.adder;
 			// On quality 1 or 3, fog end matches the shorter clip so the cut-off is hidden.
 			if (MenuQuality.qualitylow == 1 || MenuQuality.qualitylow == 3)
@@ -144,7 +138,7 @@ public class chapter2start : MonoBehaviour
 
 		if (firstrun == 2)
 		{
-			((Behaviour)maincam.camera).enabled = true;
+			maincam.camera.enabled = true;
 			maincam.camera.farClipPlane = 70 + chapter2viewdistance.adder;
 			if (MenuQuality.qualitylow == 1 || MenuQuality.qualitylow == 3)
 			{
@@ -161,21 +155,21 @@ public class chapter2start : MonoBehaviour
 		// so renaming a collider breaks its button.
 		if (UnityEngine.Input.GetMouseButtonDown(0) && startpressed == 0 && continuepressed == 0)
 		{
-			ray = ((Component)menucam).camera.ScreenPointToRay(UnityEngine.Input.mousePosition);
+			ray = menucam.camera.ScreenPointToRay(UnityEngine.Input.mousePosition);
 			hit = default(RaycastHit);
 			if (Physics.Raycast(ray, out hit, 70))
 			{
-				if (((UnityEngine.Object)hit.collider).name == "Help")
+				if (hit.collider.name == "Help")
 				{
 					audiobeep.Play();
 					if (guidehit == 1) guidehit = 0;
 					else guidehit = 1;
 				}
 
-				if (((UnityEngine.Object)hit.collider).name == "FX")
+				if (hit.collider.name == "FX")
 				{
 					audiobeep.Play();
-					if ((double)PlayerPrefs.GetInt("enhance") == 1)
+					if (PlayerPrefs.GetInt("enhance") == 1)
 					{
 						PlayerPrefs.SetInt("enhance", 0);
 						fxtext.text = "Enhanced Fog Effects   (OFF)";
@@ -189,35 +183,35 @@ public class chapter2start : MonoBehaviour
 					}
 				}
 
-				if (((UnityEngine.Object)hit.collider).name == "3cubes")
+				if (hit.collider.name == "3cubes")
 				{
 					audiobeep.Play();
 					Application.OpenURL("http://www.game-blog.example");
 				}
 
-				if (((UnityEngine.Object)hit.collider).name == "like")
+				if (hit.collider.name == "like")
 				{
 					audiobeep.Play();
 					Application.OpenURL("https://www.facebook.com/StudioPage?ref=stream");
 				}
 
-				if (((UnityEngine.Object)hit.collider).name == "rate")
+				if (hit.collider.name == "rate")
 				{
 					audiobeep.Play();
 					Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.game");
 				}
 
-				if (((UnityEngine.Object)hit.collider).name == "Start")
+				if (hit.collider.name == "Start")
 				{
 					audiobeep.Play();
-					if (null != Camera.main) ((Component)Camera.main).SendMessage("fadeOut");
+					if (null != Camera.main) Camera.main.SendMessage("fadeOut");
 					startpressed = 1;
 				}
 
-				if (((UnityEngine.Object)hit.collider).name == "Continue")
+				if (hit.collider.name == "Continue")
 				{
 					audiobeep.Play();
-					if (null != Camera.main) ((Component)Camera.main).SendMessage("fadeOut");
+					if (null != Camera.main) Camera.main.SendMessage("fadeOut");
 					continuepressed = 1;
 				}
 			}
@@ -248,7 +242,7 @@ public class chapter2start : MonoBehaviour
 			startmenulive = 0;
 			// An unset HD key reads as 0, so the size drops to two thirds: 1920x1080 becomes
 			// 1280x720.
-			if ((double)PlayerPrefs.GetInt("HD") == 0)
+			if (PlayerPrefs.GetInt("HD") == 0)
 			{
 				Screen.SetResolution((int)(Wres / 1.5f), (int)(Hres / 1.5f), true);
 				simplelook.resset = 1;
@@ -267,8 +261,8 @@ public class chapter2start : MonoBehaviour
 		// inherits none of them.
 		if (startpressed > 100)
 		{
-			if (null != Camera.main) ((Component)Camera.main).SendMessage("fadeIn");
-			((Behaviour)maincam.camera).enabled = true;
+			if (null != Camera.main) Camera.main.SendMessage("fadeIn");
+			maincam.camera.enabled = true;
 			maincam.camera.farClipPlane = 70 + chapter2viewdistance.adder;
 			if (MenuQuality.qualitylow == 1 || MenuQuality.qualitylow == 3)
 			{
@@ -287,7 +281,7 @@ public class chapter2start : MonoBehaviour
 			chapter2checkscript.starttextgo = 0;
 			startmenulive = 0;
 			UnityEngine.Object.Destroy(start.gameObject);
-			if ((double)PlayerPrefs.GetInt("HD") == 0)
+			if (PlayerPrefs.GetInt("HD") == 0)
 			{
 				Screen.SetResolution((int)(Wres / 1.5f), (int)(Hres / 1.5f), true);
 				simplelook.resset = 1;

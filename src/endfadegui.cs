@@ -34,22 +34,18 @@ public class endfadegui : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        var num = 0.3f;
         var color = GUI.color;
-        color.r = num;
+        color.r = 0.3f;
         GUI.color = color;
-        num = 0.3f;
         color = GUI.color;
-        color.g = num;
+        color.g = 0.3f;
         GUI.color = color;
-        num = 0.2f;
         color = GUI.color;
-        color.b = num;
+        color.b = 0.2f;
         GUI.color = color;
         // Alpha is 1 − b × 0.011: b = 100 gives 0.1, and b = 4 gives about 0.956.
-        float num2 = 1 - b * 0.011f;
         color = GUI.color;
-        color.a = num2;
+        color.a = 1 - b * 0.011f;
         GUI.color = color;
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bookTexture);
     }

@@ -22,6 +22,6 @@ public class killbullet : MonoBehaviour
 	public virtual void Update()
 	{
 		life--;
-		if (life <= 0) UnityEngine.Object.Destroy(((Component)this).gameObject);
+		if (life <= 0) UnityEngine.Object.Destroy(gameObject);
 	}
 }

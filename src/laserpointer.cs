@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -17,7 +16,7 @@ public class laserpointer : MonoBehaviour
 		// Built once and shared by every instance; hidden and never saved with the scene.
 		if (null == lineMaterial)
 		{
-			lineMaterial = new Material(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Shader \"Lines/Colored Blended\" {", "SubShader { Pass { "), "    Blend SrcAlpha OneMinusSrcAlpha "), "    ZWrite Off Cull Off Fog { Mode Off } "), "    BindChannels {"), "      Bind \"vertex\", vertex Bind \"color\", color }"), "} } }"));
+			lineMaterial = new Material("Shader \"Lines/Colored Blended\" {" + "SubShader { Pass { " + "    Blend SrcAlpha OneMinusSrcAlpha " + "    ZWrite Off Cull Off Fog { Mode Off } " + "    BindChannels {" + "      Bind \"vertex\", vertex Bind \"color\", color }" + "} } }");
 			lineMaterial.hideFlags = HideFlags.HideAndDontSave;
 			lineMaterial.shader.hideFlags = HideFlags.HideAndDontSave;
 		}
@@ -33,11 +32,11 @@ public class laserpointer : MonoBehaviour
 		lineMaterial.SetPass(0);
 		GL.Begin(GL.LINES);
 		GL.Color(new Color(1.0f, 0, 0, 1.0f));
-		GL.Vertex3(((Component)lazersight).transform.position.x, ((Component)lazersight).transform.position.y, ((Component)lazersight).transform.position.z);
+		GL.Vertex3(lazersight.transform.position.x, lazersight.transform.position.y, lazersight.transform.position.z);
 		// Alpha runs from 1 at the sight to 0 at the hit point, and the blended shader fades it
 		// along the line.
 		GL.Color(new Color(1.0f, 0, 0, 0));
-		GL.Vertex3(((Component)hit).transform.position.x, ((Component)hit).transform.position.y, ((Component)hit).transform.position.z);
+		GL.Vertex3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
 		GL.End();
 	}
 }

@@ -9,8 +9,8 @@ public class tyrantani : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		((Component)this).animation.Play("idle", UnityEngine.PlayMode.StopAll);
-		((Component)this).animation.wrapMode = UnityEngine.WrapMode.Loop;
+		animation.Play("idle", UnityEngine.PlayMode.StopAll);
+		animation.wrapMode = UnityEngine.WrapMode.Loop;
 	}
 
 	public virtual void Update()

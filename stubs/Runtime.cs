@@ -10,18 +10,6 @@ namespace Boo.Lang.Runtime
 {
     public static class RuntimeServices
     {
-        public static string op_Addition(string lhs, string rhs) => lhs + rhs;
-
-        /// <summary>Joins as text when either side is a string, else adds the numbers in the wider of their types.</summary>
-        public static object op_Addition(object lhs, object rhs)
-        {
-            if (lhs is string || rhs is string) return string.Concat(lhs, rhs);
-            if (lhs is double || rhs is double) return Convert.ToDouble(lhs, CultureInfo.InvariantCulture) + Convert.ToDouble(rhs, CultureInfo.InvariantCulture);
-            if (lhs is float || rhs is float) return Convert.ToSingle(lhs, CultureInfo.InvariantCulture) + Convert.ToSingle(rhs, CultureInfo.InvariantCulture);
-            if (lhs is long || rhs is long) return Convert.ToInt64(lhs, CultureInfo.InvariantCulture) + Convert.ToInt64(rhs, CultureInfo.InvariantCulture);
-            return Convert.ToInt32(lhs, CultureInfo.InvariantCulture) + Convert.ToInt32(rhs, CultureInfo.InvariantCulture);
-        }
-
         /// <summary>Any boxed number as a float.</summary>
         public static float UnboxSingle(object value) => Convert.ToSingle(value, CultureInfo.InvariantCulture);
     }
