@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J28: music and ambience (chapter2soundcycle, chapter2audioloadswitchoff, chapter2steambuildingmusic, chapter2soundcue,
+// Music and ambience (chapter2soundcycle, chapter2audioloadswitchoff, chapter2steambuildingmusic, chapter2soundcue,
 // chapter2soundcueonce, chapter2oneshotplay, chapter2audioswitchoff, chapter2endsoundstop).
 public class AmbienceTests : Scene
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J35: ambient motion (chapter2randomheight, chapter2randomnoisescreen, slowrandom, slowrandomMove, chapter2rotate,
+// Ambient motion (chapter2randomheight, chapter2randomnoisescreen, slowrandom, slowrandomMove, chapter2rotate,
 // chapter2windscript, jumpscare, RollingBall).
 public class AmbientTests : Scene
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J13: the boat intro (chapter2boatlock).
+// The boat intro (chapter2boatlock).
 public class BoatIntroTests : Scene
 {
     static TextMesh Line(float y)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J26: camera follow (smoothfollow, smoothfollowcamera, chapter2averageanglefollow, camerashake,
+// Camera follow (smoothfollow, smoothfollowcamera, chapter2averageanglefollow, camerashake,
 // chapter2lockpos, followcloud).
 public class CameraFollowTests : Scene
 {

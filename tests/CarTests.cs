@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J14: the car (chapter2interaction, PlayerCar_Script, chapter2speed).
+// The car (chapter2interaction, PlayerCar_Script, chapter2speed).
 public class CarTests : Scene
 {
     // Ratios (the scene's are unknown) that shift up and down below the 322 rpm brake.

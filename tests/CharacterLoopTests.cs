@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J37: character loops (playskele, tyrantani, undeadsimple).
+// Character loops (playskele, tyrantani, undeadsimple).
 public class CharacterLoopTests : Scene
 {
     static Animation Clips<T>(string name, params string[] clips) where T : Component

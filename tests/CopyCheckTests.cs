@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J29: copy checks (chapter2audio, chapter2audiogui, chapter2sound, chapter2soundplay). This copy stores
+// Copy checks (chapter2audio, chapter2audiogui, chapter2sound, chapter2soundplay). This copy stores
 // none of the marks they compare, so every check fails and stays in force.
 public class CopyCheckTests : Scene
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J20 deer (deerRandom, deerfollow).
+// Deer (deerRandom, deerfollow).
 public class DeerTests : Scene
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J22: the diary (Bookmenu).
+// The diary (Bookmenu).
 public class DiaryTests : Scene
 {
     Bookmenu book;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J21: pages and ending (touch, Gate, EndMenu, endscript, finalcamerarotate).
+// Pages and ending (touch, Gate, EndMenu, endscript, finalcamerarotate).
 public class EndingTests : Scene
 {
     [Fact]

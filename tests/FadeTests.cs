@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J03: screen fades (FadeInOut, fadegui, fadecontroller, endfadegui).
+// Screen fades (FadeInOut, fadegui, fadecontroller, endfadegui).
 public class FadeTests : Scene
 {
     static float Alpha(Texture t) => GUI.drawn.Where(d => d.image == t).Select(d => d.color.a).DefaultIfEmpty(-1).Single();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J17 ghost pack (chapter2followplayer), J18 ghost girl (chapter2girlrandom, chapter2girldrop, chapter2checkcollision).
+// Ghost pack (chapter2followplayer), ghost girl (chapter2girlrandom, chapter2girldrop, chapter2checkcollision).
 public class GhostTests : Scene
 {
     static GameObject Box(string name, Vector3 at, float size, bool trigger = true)

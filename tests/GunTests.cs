@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J07: the gun (fire, killbullet, chapter2cartrage, bulletlookat, Chapter2gunfollow, chapter2gunlookat,
+// The gun (fire, killbullet, chapter2cartrage, bulletlookat, Chapter2gunfollow, chapter2gunlookat,
 // chapter2resetscript, laserpointer).
 public class GunTests : Scene
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J31: hazards (chapter2armrandom, chapter2suddenmove, chapter2handraise, chapter2redsea).
+// Hazards (chapter2armrandom, chapter2suddenmove, chapter2handraise, chapter2redsea).
 public class HazardTests : Scene
 {
     [Fact]

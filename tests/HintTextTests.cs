@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J23: hint text (stringwriter, textwobble, chapter2textkill).
+// Hint text (stringwriter, textwobble, chapter2textkill).
 public class HintTextTests : Scene
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J15 axe zombie (undead), J16 flying head (krasue).
+// Axe zombie (undead), flying head (krasue).
 public class HunterTests : Scene
 {
     CharacterMotor player;

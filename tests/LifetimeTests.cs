@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J36: lifetimes (chapter2quickkill, chapter2treekill, Respawner).
+// Lifetimes (chapter2quickkill, chapter2treekill, Respawner).
 public class LifetimeTests : Scene
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J01: the loading screen (chapter2loader, LoadGui, chapter2load).
+// The loading screen (chapter2loader, LoadGui, chapter2load).
 public class LoadingScreenTests : Scene
 {
     [Fact]

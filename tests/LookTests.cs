@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J05: touch look and move stick (simplelook).
+// Touch look and move stick (simplelook).
 public class LookTests : Scene
 {
     GameObject player;

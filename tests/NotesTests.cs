@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J24: notes and story texts (the nine notes, Prologe, chapter2finishtext).
+// Notes and story texts (the nine notes, Prologe, chapter2finishtext).
 public class NotesTests : Scene
 {
     [Fact]

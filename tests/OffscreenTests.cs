@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J33: off-screen switch-off (chapter2visable, chapter2particlevisable, chapter2particulghost, chapter2turnofftimer,
+// Off-screen switch-off (chapter2visable, chapter2particlevisable, chapter2particulghost, chapter2turnofftimer,
 // chapter2turnoffdelay, chapter2spritesheet, animatetexture, chapter2rigkill, spirtlookat, spiritlookat2d, chapter2randomnoise).
 public class OffscreenTests : Scene
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// J08-J10: the phone menu (menuphonescript, chapter2looksensitivity, chapter2movesensitivity, chapter2ifmenuon).
+// The phone menu (menuphonescript, chapter2looksensitivity, chapter2movesensitivity, chapter2ifmenuon).
 public class PhoneMenuTests : Scene
 {
     readonly Dictionary<string, Vector3> at = new Dictionary<string, Vector3>();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J25: projector presentation (chapter2projector, IntroCaption, chapter2slides).
+// Projector presentation (chapter2projector, IntroCaption, chapter2slides).
 public class ProjectorTests : Scene
 {
     static AudioSource Sound(string name) { var s = Make<AudioSource>(name); s.clip = new AudioClip(name, 60); return s; }

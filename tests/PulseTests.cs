@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J11: heartbeat and death (chapter2pulse).
+// Heartbeat and death (chapter2pulse).
 public class PulseTests : Scene
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J30: puzzles (chapter2rotateactive, chapter2hinge, chapter2stonerotate, chapter2picburn, chapter2panel, chapter2smartglassactive).
+// Puzzles (chapter2rotateactive, chapter2hinge, chapter2stonerotate, chapter2picburn, chapter2panel, chapter2smartglassactive).
 public class PuzzleTests : Scene
 {
     static AudioSource Sound(GameObject g) { var a = g.AddComponent<AudioSource>(); a.clip = new AudioClip("s", 9); return a; }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J19 scare figure (AMANDA, SamGirlanimation).
+// Scare figure (AMANDA, SamGirlanimation).
 public class ScareTests : Scene
 {
     static GameObject Part(string name, GameObject parent) => Make<MeshRenderer>(name, default, parent).gameObject;

@@ -1,5 +1,5 @@
 // Test helpers: each test plays the host. It starts from a cleared scene and cleared prefs, builds the
-// objects its job needs as the level wires them, gives input and runs frames through the host loop.
+// objects it needs as the level wires them, gives input and runs frames through the host loop.
 using UnityEngine;
 using Xunit;
 

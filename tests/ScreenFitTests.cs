@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J04: quality and screen fit (MenuQuality, chapter2aspectscale, widthover2, Screensize, chapter2viewdistance,
+// Quality and screen fit (MenuQuality, chapter2aspectscale, widthover2, Screensize, chapter2viewdistance,
 // chapter2lowkill, chapter2lowqualitymove, chapter2water, chapter2fogsetting).
 public class ScreenFitTests : Scene
 {

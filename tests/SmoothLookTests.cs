@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J06: averaged touch look (smoothlook).
+// Averaged touch look (smoothlook).
 public class SmoothLookTests : Scene
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using C = chapter2checkscript;
 
-// J12: story flags (chapter2checkscript).
+// Story flags (chapter2checkscript).
 public class StoryFlagTests : Scene
 {
     static void Raise()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J34: surface effects (animateghost, WindController, Chapter2linerender, chapter2lightmapswitch, chapter2treebillboard,
+// Surface effects (animateghost, WindController, Chapter2linerender, chapter2lightmapswitch, chapter2treebillboard,
 // EdgeDetectEffectNormals, ShowOverdrawToggle).
 public class SurfaceTests : Scene
 {

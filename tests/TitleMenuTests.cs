@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J02: the title menu (chapter2start, chapter2enhancedfx).
+// The title menu (chapter2start, chapter2enhancedfx).
 public class TitleMenuTests : Scene
 {
     Camera menucam;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J27: walking (CharacterMotor, chapter2headbob, Walkingaudio).
+// Walking (CharacterMotor, chapter2headbob, Walkingaudio).
 public class WalkingTests : Scene
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J32: zones (chapter2assetloader, chapter2loadasset, chapter2instructions, chapter2ifghostsee).
+// Zones (chapter2assetloader, chapter2loadasset, chapter2instructions, chapter2ifghostsee).
 public class ZoneTests : Scene
 {
     static T Zone<T>(string name, float x) where T : Component
