@@ -267,7 +267,7 @@ public class simplelook : MonoBehaviour
 			screenw = Screen.width;
 			// With dpi 320, mydpi = 32 - 2 = 30. A screen reporting 0 dpi gives -2, and the check
 			// then resets it to 150 before it is used.
-			mydpi = (float)Screen.dpi / 10f - 2f;
+			mydpi = Screen.dpi / 10f - 2f;
 			if (!(mydpi >= 2f))
 			{
 				mydpi = 150f;
@@ -306,7 +306,7 @@ public class simplelook : MonoBehaviour
 				// frame after firststart. That gives Screen values time to settle.
 				if (v == 10)
 				{
-					mydpi = (float)Screen.dpi / 10f - 2f;
+					mydpi = Screen.dpi / 10f - 2f;
 					if (PlayerPrefs.GetInt("HD") == 0)
 					{
 						sensitivityX = screenw / mydpi * sensel * 2f * 2f;
