@@ -30,9 +30,8 @@ public class Respawner : MonoBehaviour {
 		
 		if (target == null)
 		{
-			Vector3 position = posBuffer;
 			if (replace != null)
-			target = (Transform)Instantiate(replace, position, rotBuffer);
+			target = (Transform)Instantiate(replace, posBuffer, rotBuffer);
 		}
 		
 	}

@@ -71,9 +71,8 @@ public class chapter2rotateactive : MonoBehaviour {
 	
 	if ( unlock == 1)
 		{
-	float newX = draw.localPosition.x + 0.01f;
 		Vector3 currPos = draw.localPosition;
-		currPos.x = newX;
+		currPos.x += 0.01f;
 		draw.localPosition = currPos;
 		}
 	
