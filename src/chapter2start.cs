@@ -69,8 +69,8 @@ public class chapter2start : MonoBehaviour
 		AudioListener.volume = 0;
 		startmenulive = 1;
 		if (null != Camera.main) fadegui.fadetoblack = 1;
-		RenderSettings.skybox.SetColor("_Tint", new Color32((byte)127, (byte)127, (byte)127, (byte)255));
-		RenderSettings.fogColor = new Color32((byte)31, (byte)31, (byte)31, (byte)255);
+		RenderSettings.skybox.SetColor("_Tint", new Color32(127, 127, 127, 255));
+		RenderSettings.fogColor = new Color32(31, 31, 31, 255);
 		// An unset key reads as 0, so the first run shows OFF; the trailing space keeps both
 		// labels the same length.
 		if (PlayerPrefs.GetInt("enhance") == 1) fxtext.text = "Enhanced Fog Effects   (ON) ";
@@ -156,7 +156,6 @@ public class chapter2start : MonoBehaviour
 		if (UnityEngine.Input.GetMouseButtonDown(0) && startpressed == 0 && continuepressed == 0)
 		{
 			ray = menucam.camera.ScreenPointToRay(UnityEngine.Input.mousePosition);
-			hit = default(RaycastHit);
 			if (Physics.Raycast(ray, out hit, 70))
 			{
 				if (hit.collider.name == "Help")

@@ -58,7 +58,7 @@ public class chapter2suddenmove : MonoBehaviour
             if (distance < dist && distance > 2.5f)
             {
                 dir = (playerbody.transform.position - transform.position).normalized;
-                if (!(bool) rigidbody)
+                if (!rigidbody)
                 {
                     collider.gameObject.AddComponent(typeof (Rigidbody));
                     rigidbody.useGravity = false;
@@ -89,7 +89,7 @@ public class chapter2suddenmove : MonoBehaviour
                 Aoff = 0;
                 // Once a Rigidbody has been added, the object is destroyed rather than only
                 // disabled.
-                if ((bool) rigidbody) UnityEngine.Object.Destroy(gameObject); else enabled = false;
+                if (rigidbody) UnityEngine.Object.Destroy(gameObject); else enabled = false;
             }
         }
 

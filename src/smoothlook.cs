@@ -82,7 +82,7 @@ public class smoothlook : MonoBehaviour
 			camera1.camera.enabled = false;
 			camera2.camera.enabled = true;
 		}
-		RaycastHit hitInfo = default(RaycastHit);
+		RaycastHit hitInfo;
 		Vector3 direction = base.transform.TransformDirection(Vector3.forward);
 		// Looking at a "bad"-tagged collider at least aimNearestPoint away switches to the aim
 		// sensitivity. Closer hits or misses restore the defaults.
