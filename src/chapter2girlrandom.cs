@@ -35,10 +35,9 @@ public class chapter2girlrandom : MonoBehaviour {
 	
     	if((other2.collider).name == "lighttest")
    	{
-      	    float delta = 0;
-	    var temp = this.transform.position;
-	    temp.x = delta;
-	    this.transform.position = temp;
+	    Vector3 position = this.transform.position;
+	    position.x = 0;
+	    this.transform.position = position;
 
 	    t = 0;
 	    
@@ -80,10 +79,9 @@ public class chapter2girlrandom : MonoBehaviour {
 		if(girlgunhit > 20)//go
 		{
 			if(Aoff == 0 && MenuQuality.qualitylow == 0){Instantiate(girlsmoke, new Vector3(this.transform.position.x,this.transform.position.y-1,this.transform.position.z), Quaternion.identity);}//play the smoky blast source on game object master
-			float delta = 0;
-	    var temp = this.transform.position;
-	    temp.x = delta;
-	    this.transform.position = temp;
+	    Vector3 position = this.transform.position;
+	    position.x = 0;
+	    this.transform.position = position;
 
 	    t = 0;
 			
