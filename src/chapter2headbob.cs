@@ -48,13 +48,13 @@ public class chapter2headbob : MonoBehaviour {
          // Shared statically so other scripts can read the current head height.
          boblevel = midpoint + translateChange;
 
-         Vector3 position2 = transform.localPosition;
-        position2.y = boblevel;
-       transform.localPosition=position2;
+         Vector3 position = transform.localPosition;
+        position.y = boblevel;
+       transform.localPosition=position;
       } else {
-           Vector3 position2 = transform.localPosition;
-        position2.y = midpoint;
-       transform.localPosition=position2;
+           Vector3 position = transform.localPosition;
+        position.y = midpoint;
+       transform.localPosition=position;
         
       }
     }
