@@ -117,28 +117,12 @@ public class undead : MonoBehaviour {
   	// body upright.
   	zombie.transform.LookAt(new Vector3(mainplayer.transform.position.x,0,mainplayer.transform.position.z));
 
-  		{
-  			float tempVar = (0 );
-  			Quaternion tempVar2 = zombie.transform.rotation;
-  			float tempVar3;
-  			float tempVar4;
-  			Quaternion tempVar5;
-  		 	tempVar3 = tempVar;
-  			tempVar2.z = tempVar4 = tempVar3;
-  			tempVar5 = tempVar2;
-  			zombie.transform.rotation = tempVar5;
-  		}
-  		{
-  			float tempVar6 = (0 );
-  			Quaternion tempVar7 = zombie.transform.rotation;
-  			float tempVar8;
-  			float tempVar9;
-  			Quaternion tempVar10;
-  		 	tempVar8 = tempVar6;
-  			tempVar7.x = tempVar9 = tempVar8;
-  			tempVar10 = tempVar7;
-  			zombie.transform.rotation = tempVar10;
-  		}
+  	Quaternion rotation = zombie.transform.rotation;
+  	rotation.z = 0;
+  	zombie.transform.rotation = rotation;
+  	rotation = zombie.transform.rotation;
+  	rotation.x = 0;
+  	zombie.transform.rotation = rotation;
   	// hit counts stagger frames after Zombiehit; heavy drag holds the enemy until 35 frames pass,
   	// or 25 in the chase branch.
   	if(hit>0)
@@ -188,28 +172,12 @@ public class undead : MonoBehaviour {
 	 						{
  									hitsound.enabled = true;
  									zombie.transform.LookAt (new Vector3(mainplayer.transform.position.x,0,mainplayer.transform.position.z));
- 									{
-  							float tempVar11 = (0 );
-  							Quaternion tempVar12 = zombie.transform.rotation;
-  							float tempVar13;
-  							float tempVar14;
-  							Quaternion tempVar15;
-  		 					tempVar13 = tempVar11;
-  							tempVar12.z = tempVar14 = tempVar13;
-  							tempVar15 = tempVar12;
-  							zombie.transform.rotation = tempVar15;
-  						}
-  						{
-  							float tempVar16 = (0 );
-  							Quaternion tempVar17 = zombie.transform.rotation;
-  							float tempVar18;
-  							float tempVar19;
-  							Quaternion tempVar20;
-  		 					tempVar18 = tempVar16;
-  							tempVar17.x = tempVar19 = tempVar18;
-  							tempVar20 = tempVar17;
-  							zombie.transform.rotation = tempVar20;
-  						}
+ 									Quaternion rotation = zombie.transform.rotation;
+ 									rotation.z = 0;
+ 									zombie.transform.rotation = rotation;
+ 									rotation = zombie.transform.rotation;
+ 									rotation.x = 0;
+ 									zombie.transform.rotation = rotation;
 
 
   				zombie.animation.Blend("Attack_Stance",0,0.3f);
