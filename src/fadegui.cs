@@ -29,27 +29,23 @@ public void Update () {
 
 public void OnGUI() {
 if(fadetoblack == 1){
-Color TD = GUI.color;
+Color color = GUI.color;
 	// b counts OnGUI calls rather than seconds, so fade speed depends on how often OnGUI runs.
 	// Alpha moves 0.011 per call, so about 91 calls take it from 1 to 0.
 	b += 1;
-		float red = .3f;
-TD.r = red;
-		GUI.color = TD;
-		float green = .3f;
-Color TW = GUI.color;
-TW.g = green;
-		GUI.color = TW;
-		float blue = .2f;
-		Color ZX = GUI.color;
-ZX.b = blue;
-		GUI.color = ZX;
+color.r = .3f;
+		GUI.color = color;
+color = GUI.color;
+color.g = .3f;
+		GUI.color = color;
+		color = GUI.color;
+color.b = .2f;
+		GUI.color = color;
 		// With b at 1 alpha is 0.989. It goes below zero at b of 91, which ends the fade and
 		// resets b.
-		float alpha = 1-(b*.011f);
-	Color WE = GUI.color;
-	WE.a = alpha;
-		GUI.color = WE;
+	color = GUI.color;
+	color.a = 1-(b*.011f);
+		GUI.color = color;
 		
 GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode.StretchToFill, true, 0);
 	if(GUI.color.a<0){fadetoblack=0;b=0;finishfade=1;}	
@@ -57,22 +53,18 @@ GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode
 
 if(fadetoblack == 2){
 b += 1;
-		float red = .3f;
-Color yl = GUI.color;
-yl.r = red;
-		GUI.color = yl;
-		float green = .3f;
-Color yo = GUI.color;
-yo.g = green;
-		GUI.color = yo;
-		float blue = .2f;
-		Color yq = GUI.color;
-yq.b = blue;
-		GUI.color = yq;
-		float alpha = 0+(b*.011f);
-Color yt = GUI.color;
-yt.a = alpha;
-		GUI.color = yt;
+Color color = GUI.color;
+color.r = .3f;
+		GUI.color = color;
+color = GUI.color;
+color.g = .3f;
+		GUI.color = color;
+		color = GUI.color;
+color.b = .2f;
+		GUI.color = color;
+color = GUI.color;
+color.a = 0+(b*.011f);
+		GUI.color = color;
 
 GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode.StretchToFill, true, 0);
 	// Once fully opaque it hands over to mode 1, so a fade-in is always followed by a fade-out.
@@ -83,22 +75,18 @@ if(fadetoblack == 3){
 
 if(down == 0){
 b += 1;
-		float red = .3f;
-Color yx = GUI.color;
-yx.r = red;
-		GUI.color = yx;
-		float green = .3f;
-Color zk = GUI.color;
-zk.g = green;
-		GUI.color = zk;
-		float blue = .2f;
-		Color zo = GUI.color;
-zo.b = blue;
-		GUI.color = zo;
-		float alpha = 0+(b*.011f);
-Color zr = GUI.color;
-zr.a = alpha;
-		GUI.color = zr;
+Color color = GUI.color;
+color.r = .3f;
+		GUI.color = color;
+color = GUI.color;
+color.g = .3f;
+		GUI.color = color;
+		color = GUI.color;
+color.b = .2f;
+		GUI.color = color;
+color = GUI.color;
+color.a = 0+(b*.011f);
+		GUI.color = color;
 
 GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode.StretchToFill, true, 0);
 	// The down flag keeps phase 3's fade-in and fade-out apart without changing the mode; b starts
@@ -108,22 +96,18 @@ GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode
 
 if(down == 1){
 b += 1;
-		float red = .3f;
-Color zt = GUI.color;
-zt.r = red;
-		GUI.color = zt;
-		float green = .3f;
-Color zw = GUI.color;
-zw.g = green;
-		GUI.color = zw;
-		float blue = .2f;
-		Color zz = GUI.color;
-zz.b = blue;
-		GUI.color = zz;
-		float alpha = 1-(b*.011f);
-Color acb = GUI.color;
-acb.a = alpha;
-		GUI.color = acb;
+Color color = GUI.color;
+color.r = .3f;
+		GUI.color = color;
+color = GUI.color;
+color.g = .3f;
+		GUI.color = color;
+		color = GUI.color;
+color.b = .2f;
+		GUI.color = color;
+color = GUI.color;
+color.a = 1-(b*.011f);
+		GUI.color = color;
 
 GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), bookTexture, ScaleMode.StretchToFill, true, 0);
 	if(GUI.color.a < 0){down = 0;fadetoblack= 0;b=0;finishfade=1;}
