@@ -440,17 +440,9 @@ public class touch : MonoBehaviour {
 if(score>=20) {
 	deer.position = new Vector3(244.0797f,3.584822f,225.1074f);
   	thegate.gameObject.SetActiveRecursively(true);
-    float tempVar155 = (0.1f);
-    Vector3 tempVar156 = thegate.transform.position;
-    float tempVar157;
-    Vector3 tempVar158;
-    Vector3 tempVar159;
-    float tempVar160;
-    Vector3 tempVar161;
-  	tempVar157 = tempVar155;
-    tempVar156.y = tempVar160 = tempVar157;
-    tempVar158 = tempVar156;
-    thegate.transform.position = tempVar161 = tempVar158;
+    Vector3 gatePos = thegate.transform.position;
+    gatePos.y = 0.1f;
+    thegate.transform.position = gatePos;
 // The ending waits until all four ghosts are at y 20 or higher; if any drops below, the frame
 // count pauses.
 if(ghostA.transform.position.y>=20) {
@@ -466,28 +458,12 @@ if(ghostA.transform.position.y>=20) {
 					// The gate narrows by 0.008 on x and z per frame until x turns negative; from
 					// scale 1 that takes about 125 frames.
 					if(thegate.transform.localScale.x >=0) {
-						float tempVar162 = (thegate.transform.localScale.x-0.008f);
-					    Vector3 tempVar163 = thegate.transform.localScale;
-					    float tempVar164;
-					    Vector3 tempVar165;
-					    Vector3 tempVar166;
-					    float tempVar167;
-					    Vector3 tempVar168;
-					  	tempVar164 = tempVar162;
-					    tempVar163.x = tempVar167 = tempVar164;
-					    tempVar165 = tempVar163;
-					    thegate.transform.localScale = tempVar168 = tempVar165;
-						float tempVar169 = (thegate.transform.localScale.z-0.008f);
-					    Vector3 tempVar170 = thegate.transform.localScale;
-					    float tempVar171;
-					    Vector3 tempVar172;
-					    Vector3 tempVar173;
-					    float tempVar174;
-					    Vector3 tempVar175;
-					  	tempVar171 = tempVar169;
-					    tempVar170.z = tempVar174 = tempVar171;
-					    tempVar172 = tempVar170;
-					    thegate.transform.localScale = tempVar175 = tempVar172;
+					    Vector3 gateScale = thegate.transform.localScale;
+					    gateScale.x -= 0.008f;
+					    thegate.transform.localScale = gateScale;
+					    gateScale = thegate.transform.localScale;
+					    gateScale.z -= 0.008f;
+					    thegate.transform.localScale = gateScale;
 					}
 				// close counts frames of the ending since all four ghosts rose.
 				close=close+1;
