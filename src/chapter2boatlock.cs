@@ -117,9 +117,8 @@ using UnityEngine;
 				}
 			}
 			
-			float startc = starttext.transform.position.y + 0.42f*Time.deltaTime;
 			Vector3 starttextv = starttext.transform.position;
-			starttextv.y = startc;
+			starttextv.y += 0.42f*Time.deltaTime;
 			starttext.transform.position = starttextv;
 
 			

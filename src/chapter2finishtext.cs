@@ -33,10 +33,9 @@ public class chapter2finishtext : MonoBehaviour {
 	/// </summary>
 	void Update () {
 	
-		var delta=finishtext.transform.position.y+(0.5f*Time.deltaTime);
-		var temp = finishtext.transform.position;
-		temp.y = delta;
-		finishtext.transform.position = temp;
+		var position = finishtext.transform.position;
+		position.y += 0.5f*Time.deltaTime;
+		finishtext.transform.position = position;
 	
 	}
 }

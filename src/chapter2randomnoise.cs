@@ -48,9 +48,8 @@ public class chapter2randomnoise : MonoBehaviour {
 		}
 		else
 		{
-			int newZ = -100;
 			Vector3 currPos = transform.localPosition;
-			currPos.z = newZ;
+			currPos.z = -100;
 			transform.localPosition = currPos;
 			enabled = false;
 		}
