@@ -31,7 +31,7 @@ private int fadeDir = -1;
 
 // A finished fade-in switches the overlay off and leaves alpha at 0.02 for the next fadeOut. A
 // fade-out stops at 1 and keeps drawing. Alpha advances on every OnGUI call, not once per frame.
-if ((alpha<0.01f)){
+if (alpha<0.01f){
 
     alpha=0.02f;
     this.enabled=false;}

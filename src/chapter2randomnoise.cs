@@ -15,7 +15,7 @@ public class chapter2randomnoise : MonoBehaviour {
 	
 	void OnBecameVisible()
 	{
-		enabled = (true);
+		enabled = true;
 		at = 0;
 		Aoff = 0;
 	}

@@ -9,7 +9,7 @@ public class chapter2treekill : MonoBehaviour
         // Destroy is deferred until the end of the frame, so the check below can still find the
         // collider in this same frame.
         UnityEngine.Object.Destroy(gameObject.GetComponent("CapsuleCollider"));
-        if ((bool) gameObject.GetComponent("CapsuleCollider"))
+        if (gameObject.GetComponent("CapsuleCollider"))
         {
             UnityEngine.Object.Destroy(gameObject.GetComponent("CapsuleCollider"));
             TerrainData terrainData = Terrain.activeTerrain.terrainData;

@@ -11,12 +11,12 @@ public class spiritlookat2d : MonoBehaviour
 	/// </summary>
 	public virtual void OnBecameVisible()
 	{
-		base.enabled = true;
+		enabled = true;
 	}
 
 	public virtual void OnBecameInvisible()
 	{
-		base.enabled = false;
+		enabled = false;
 	}
 
 	public virtual void Start()
@@ -25,6 +25,6 @@ public class spiritlookat2d : MonoBehaviour
 
 	public virtual void Update()
 	{
-		base.transform.LookAt(new Vector3(player.position.x, player.position.y, player.position.z));
+		transform.LookAt(new Vector3(player.position.x, player.position.y, player.position.z));
 	}
 }
