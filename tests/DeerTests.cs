@@ -43,7 +43,7 @@ public class DeerTests : Scene
         light.AddComponent<BoxCollider>().isTrigger = true;
         var at = deer.transform.position;
         Host.Frames(5);
-        Assert.Equal(at.z - 5 * 0.8f, deer.transform.position.z, 3); // 40 units a second, backwards
+        Assert.Equal(at.z - 5 * 0.8f, deer.transform.position.z, 0.001f); // 40 units a second, backwards
         light.transform.position = Vector3.zero;
         Host.Frames(60);
         at = deer.transform.position;
