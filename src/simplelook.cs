@@ -242,7 +242,7 @@ public class simplelook : MonoBehaviour
 		v = 0;
 		speed = 0f;
 		menu = 0;
-		originalRotation = base.transform.localRotation;
+		originalRotation = transform.localRotation;
 		originalRotationhead = head.transform.localRotation;
 		firststart = 1;
 		AL = 10;
@@ -548,7 +548,7 @@ public class simplelook : MonoBehaviour
 				// counter is above 100, and the menu is in play mode.
 				if (fingerCounter > 2 && CharacterMotor.bt > 100 && menuphonescript.menu == 1)
 				{
-					base.transform.rotation = originalRotation * xQuaternion;
+					transform.rotation = originalRotation * xQuaternion;
 					head.transform.localRotation = originalRotationhead * yQuaternion;
 				}
 				int moveFactor0 = 0;
@@ -685,14 +685,14 @@ public class simplelook : MonoBehaviour
 			position = movetest.position;
 			position.y = 0f;
 			movetest.position = position;
-			base.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
+			rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 			unfreeze = 0;
 		}
 		else if (unfreeze == 0)
 		{
 			unfreeze = 1;
-			base.rigidbody.constraints = RigidbodyConstraints.None;
-			base.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
+			rigidbody.constraints = RigidbodyConstraints.None;
+			rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
 		}
 	}
 }

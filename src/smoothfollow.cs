@@ -113,21 +113,21 @@ public class smoothfollow : MonoBehaviour
 				// The follow rate grows with how fast the player is turning, so quick turns don't
 				// leave the camera lagging.
 				rotspeedlive = rotSpeed + simplelook.sensel * 2f * Mathf.Abs(simplelook.turndelta);
-				angle = Quaternion.Angle(base.transform.rotation, target.rotation);
+				angle = Quaternion.Angle(transform.rotation, target.rotation);
 				if (CharacterMotor.bt < 50)
 				{
-					base.transform.rotation = Quaternion.Slerp(base.transform.rotation, target.rotation, Time.deltaTime * rotspeedlive * 2.2f);
+					transform.rotation = Quaternion.Slerp(transform.rotation, target.rotation, Time.deltaTime * rotspeedlive * 2.2f);
 				}
 				else if (CharacterMotor.bt > 50 && CharacterMotor.bt < 100)
 				{
-					base.transform.rotation = Quaternion.Slerp(base.transform.rotation, target.rotation, Time.deltaTime * rotspeedlive * 2.2f);
+					transform.rotation = Quaternion.Slerp(transform.rotation, target.rotation, Time.deltaTime * rotspeedlive * 2.2f);
 				}
 				else
 				{
 					tempresult = target.rotation;
-					base.transform.rotation = Quaternion.Slerp(base.transform.rotation, result, Time.deltaTime * anglespeed);
+					transform.rotation = Quaternion.Slerp(transform.rotation, result, Time.deltaTime * anglespeed);
 				}
-				base.transform.position = target.position;
+				transform.position = target.position;
 				// Only indices 0 to 4 are reachable, because t returns to 0 after 4. So only v1 to
 				// v5 are filled.
 				if (t == 0)
@@ -264,14 +264,14 @@ public class smoothfollow : MonoBehaviour
 			}
 			else if (once == 0)
 			{
-				base.transform.position = target.position;
-				base.transform.parent = target;
+				transform.position = target.position;
+				transform.parent = target;
 				once = 1;
 			}
 		}
 		// once1 and once2 make the underwater entry and exit effects fire once per crossing of y =
 		// 0 rather than every frame.
-		if (!(base.transform.position.y >= 0.0))
+		if (!(transform.position.y >= 0.0))
 		{
 			if (once1 == 0)
 			{
@@ -296,7 +296,7 @@ public class smoothfollow : MonoBehaviour
 			}
 		}
 		// Below y = -10 the pulse grows by 1.5 each frame.
-		if (!(base.transform.position.y >= -10f))
+		if (!(transform.position.y >= -10f))
 		{
 			chapter2pulse.pulse += 1.5f;
 		}

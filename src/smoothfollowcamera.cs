@@ -19,7 +19,7 @@ public class smoothfollowcamera : MonoBehaviour
 		// The follow point is the offset rotated into the target's frame. With a moveSpeed of 1,
 		// the Lerp snaps straight to it.
 		Vector3 b = target.position + target.rotation * offset;
-		base.transform.position = Vector3.Lerp(base.transform.position, b, moveSpeed);
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, target.rotation, Time.deltaTime * rotSpeed);
+		transform.position = Vector3.Lerp(transform.position, b, moveSpeed);
+		transform.rotation = Quaternion.Slerp(transform.rotation, target.rotation, Time.deltaTime * rotSpeed);
 	}
 }

@@ -63,11 +63,11 @@ public class smoothlook : MonoBehaviour
 	public virtual void Start()
 	{
 		Screen.lockCursor = false;
-		if (base.rigidbody)
+		if (rigidbody)
 		{
-			base.rigidbody.freezeRotation = false;
+			rigidbody.freezeRotation = false;
 		}
-		originalRotation = base.transform.localRotation;
+		originalRotation = transform.localRotation;
 	}
 
 	public virtual void Update()
@@ -83,10 +83,10 @@ public class smoothlook : MonoBehaviour
 			camera2.camera.enabled = true;
 		}
 		RaycastHit hitInfo;
-		Vector3 direction = base.transform.TransformDirection(Vector3.forward);
+		Vector3 direction = transform.TransformDirection(Vector3.forward);
 		// Looking at a "bad"-tagged collider at least aimNearestPoint away switches to the aim
 		// sensitivity. Closer hits or misses restore the defaults.
-		if (Physics.Raycast(base.transform.position, direction, out hitInfo, aimFarthestPoint))
+		if (Physics.Raycast(transform.position, direction, out hitInfo, aimFarthestPoint))
 		{
 			if (hitInfo.collider.gameObject.tag == "bad" && !(hitInfo.distance < (float)aimNearestPoint))
 			{
@@ -161,6 +161,6 @@ public class smoothlook : MonoBehaviour
 		}
 		xQuaternion = Quaternion.AngleAxis(averageX, Vector3.up);
 		yQuaternion = Quaternion.AngleAxis(averageY, Vector3.left);
-		base.transform.localRotation = originalRotation * xQuaternion * yQuaternion;
+		transform.localRotation = originalRotation * xQuaternion * yQuaternion;
 	}
 }
